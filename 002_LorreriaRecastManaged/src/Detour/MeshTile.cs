@@ -1,0 +1,189 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+using Lorreria.RecastManaged.Detour;
+
+namespace Lorreria.RecastManaged.Detour
+{
+    /// <summary>
+    /// Wraps a native dtMeshTile of 60 bytes. NavMesh steps through its tile array with the same
+    /// 60-byte stride.
+    /// </summary>
+    public class MeshTile : IDisposable
+    {
+        private unsafe dtMeshTile* _mt;
+        private bool _destructWithMe;
+        private bool _disposed;
+
+        public unsafe MeshTile(dtMeshTile* mt, [MarshalAs(UnmanagedType.U1)] bool destructWithMe)
+        {
+            _mt = mt;
+            _destructWithMe = destructWithMe;
+            _disposed = false;
+        }
+        public unsafe MeshTile()
+        {
+            _mt = (dtMeshTile*)NativeMethods.Allocate(60);
+            _destructWithMe = true;
+            _disposed = false;
+        }
+
+        private unsafe void ReleaseNative()
+        {
+            if (!_disposed && _destructWithMe)
+            {
+                NativeMethods.Free(_mt);
+                _mt = null;
+                _disposed = true;
+            }
+        }
+
+        public unsafe dtMeshTile* GetPointer()
+        {
+            return _mt;
+        }
+
+        /// <summary>
+        /// Salt is part of every tile and polygon reference, so a reference taken before a slot was
+        /// reused no longer matches.
+        /// </summary>
+        public unsafe UInt32 Salt
+        {
+            get { return (UInt32)(*(Int32*)_mt); }
+            set { *(Int32*)_mt = (Int32)value; }
+        }
+
+        public unsafe UInt32 LinksFreeList
+        {
+            get { return (UInt32)(*(Int32*)((IntPtr)_mt + 4)); }
+            set { *(Int32*)((IntPtr)_mt + 4) = (Int32)value; }
+        }
+
+        /// <summary>
+        /// Returns a borrowed wrapper, so disposing it does not free the header. A null header
+        /// marks an empty slot, which GetAllTiles relies on.
+        /// </summary>
+        public unsafe MeshHeader Header
+        {
+            get
+            {
+                dtMeshHeader* ptr;
+                MeshHeader header;
+                ptr = *(dtMeshHeader**)((IntPtr)_mt + 8);
+                if (ptr == null)
+                {
+                    header = null;
+                }
+                else
+                {
+                    header = new MeshHeader(ptr, false);
+                }
+                return header;
+            }
+            // Stores only the pointer, so the MeshHeader must not free its block while the tile
+            // uses it. Passing null throws.
+            set { *(dtMeshHeader**)((IntPtr)_mt + 8) = value.GetPointer(); }
+        }
+
+        public unsafe dtPoly* Polys
+        {
+            get { return *(dtPoly**)((IntPtr)_mt + 12); }
+            set { *(dtPoly**)((IntPtr)_mt + 12) = value; }
+        }
+
+        public unsafe Single* Verts
+        {
+            get { return *(Single**)((IntPtr)_mt + 16); }
+            set { *(Single**)((IntPtr)_mt + 16) = value; }
+        }
+
+        public unsafe dtLink* Links
+        {
+            get { return *(dtLink**)((IntPtr)_mt + 20); }
+            set { *(dtLink**)((IntPtr)_mt + 20) = value; }
+        }
+
+        public unsafe dtPolyDetail* DetailMeshes
+        {
+            get { return *(dtPolyDetail**)((IntPtr)_mt + 24); }
+            set { *(dtPolyDetail**)((IntPtr)_mt + 24) = value; }
+        }
+
+        public unsafe Single* DetailVerts
+        {
+            get { return *(Single**)((IntPtr)_mt + 28); }
+            set { *(Single**)((IntPtr)_mt + 28) = value; }
+        }
+
+        public unsafe Byte* DetailTris
+        {
+            get { return *(Byte**)((IntPtr)_mt + 32); }
+            set { *(Byte**)((IntPtr)_mt + 32) = value; }
+        }
+
+        public unsafe dtBVNode* BVTree
+        {
+            get { return *(dtBVNode**)((IntPtr)_mt + 36); }
+            set { *(dtBVNode**)((IntPtr)_mt + 36) = value; }
+        }
+
+        public unsafe dtOffMeshConnection* OffMeshCons
+        {
+            get { return *(dtOffMeshConnection**)((IntPtr)_mt + 40); }
+            set { *(dtOffMeshConnection**)((IntPtr)_mt + 40) = value; }
+        }
+
+        public unsafe NavMeshData Data
+        {
+            // The returned NavMeshData does not own the bytes, so disposing it leaves the tile's
+            // data in place.
+            get { NavMeshData data; dtMeshTile * t = _mt; data = new NavMeshData(*(Byte**)((IntPtr)t + 44), *(Int32*)((IntPtr)t + 48)); data.OwnsData = false; return data; }
+            // Hands the bytes to the tile. Flag bit 1 at offset 52 is set and the NavMeshData
+            // gives up ownership, so the bytes must not be released from the managed side.
+            set { *(Byte**)((IntPtr)_mt + 44) = value.NavData; *(Int32*)((IntPtr)_mt + 48) = value.NavDataSize; IntPtr it = (IntPtr)_mt + 52; *(Int32*)it = *(Int32*)it | 1; value.OwnsData = false; }
+        }
+
+        public unsafe TileFlags Flags
+        {
+            // Overwrites every flag bit, including the ownership bit that setting Data turns on.
+            get { return (TileFlags)(*(Int32*)((IntPtr)_mt + 52)); }
+            set { *(Int32*)((IntPtr)_mt + 52) = (Int32)value; }
+        }
+
+        /// <summary>
+        /// Returns a borrowed wrapper, or null at the end of the chain.
+        /// </summary>
+        public unsafe MeshTile Next
+        {
+            get
+            {
+                dtMeshTile* ptr;
+                MeshTile next;
+                ptr = *(dtMeshTile**)((IntPtr)_mt + 56);
+                if (ptr != null)
+                {
+                    next = new MeshTile(ptr, false);
+                }
+                else
+                {
+                    next = null;
+                }
+                return next;
+            }
+            // Setting null clears the link.
+            set { dtMeshTile * mt; if (value != null) mt = value._mt; else mt = null; *(dtMeshTile**)((IntPtr)_mt + 56) = mt; }
+        }
+
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            ReleaseNative();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using Lorreria.RecastManaged.Detour.Native;
+
+namespace Lorreria.RecastManaged.Detour
+{
+	public unsafe class RandomizedQueryFilter : QueryFilter
+	{
+		/// <summary>
+		/// The base pointer is reinterpreted as the randomized native filter, so this wrapper must
+		/// own that kind of native object.
+		/// </summary>
+		private RandomizedDtQueryFilter* GetNative()
+		{
+			return (RandomizedDtQueryFilter*)GetPointer();
+		}
+
+		public void Clear()
+		{
+			RandomizedDtQueryFilterWrapper.rcqfClear((RandomizedDtQueryFilter*)GetPointer());
+		}
+
+		public float MinRandomizationFactor
+		{
+			get { return RandomizedDtQueryFilterWrapper.rcqfGetMinRandomizationFactor((RandomizedDtQueryFilter*)GetPointer()); }
+			set { RandomizedDtQueryFilterWrapper.rcqfSetMinRandomizationFactor((RandomizedDtQueryFilter*)GetPointer(), value); }
+		}
+
+		public float MaxRandomizationFactor
+		{
+			get { return RandomizedDtQueryFilterWrapper.rcqfGetMaxRandomizationFactor((RandomizedDtQueryFilter*)GetPointer()); }
+			set { RandomizedDtQueryFilterWrapper.rcqfSetMaxRandomizationFactor((RandomizedDtQueryFilter*)GetPointer(), value); }
+		}
+
+		/// <summary>
+		/// Sets both ends of the cost randomization range in a single native call.
+		/// </summary>
+		public void SetRandomizationFactors(float minCost, float maxCost)
+		{
+			RandomizedDtQueryFilterWrapper.rcqfSetRandomizationFactors((RandomizedDtQueryFilter*)GetPointer(), minCost, maxCost);
+		}
+	}
+}

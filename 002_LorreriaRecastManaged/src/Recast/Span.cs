@@ -1,0 +1,84 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace Lorreria.RecastManaged.Recast {
+    /// <summary>
+    /// Wraps an rcSpan and frees it with operator delete only when constructed with destructWithMe
+    /// true.
+    /// </summary>
+    public class Span : IDisposable {
+        private unsafe Recast.rcSpan* _s;
+        private bool _destructWithMe;
+        private bool _disposed;
+        public unsafe Span(Recast.rcSpan* s, [MarshalAs(UnmanagedType.U1)] bool destructWithMe) {
+            this._s = s;
+            this._destructWithMe = destructWithMe;
+            this._disposed = false;
+        }
+        private void Destroy() {
+            this.MCpp_Destructor();
+        }
+        private unsafe void MCpp_Destructor() {
+            if (!this._disposed) {
+                // Non-owning wrappers never free the span or mark themselves disposed. For owned
+                // ones the pointer is nulled, so a repeat call does nothing.
+                if (this._destructWithMe) {
+                    RecastHelper.operator_Delete((void*)this._s);
+                    this._s = null;
+                    this._disposed = true;
+                }
+            }
+        }
+        public unsafe uint HeightMin {
+            get {
+                // Bits 0-12 of the first word hold the minimum, so values above 8191 are cut to
+                // those bits by the setter.
+                int num = *(int*)this._s;
+                return (uint)(num & 8191);
+            }
+            set {
+                Recast.rcSpan* ptr = this._s;
+                *(int*)ptr = *(int*)ptr ^ (*(int*)ptr ^ unchecked((int)value)) & 8191;
+            }
+        }
+        public unsafe uint HeightMax {
+            get {
+                int num = *(int*)this._s;
+                // Bits 13-25 hold the maximum. Setting 8192 stores 0 and leaves HeightMin
+                // untouched.
+                return (uint)((num >> 13) & 8191);
+            }
+            set {
+                Recast.rcSpan* ptr = this._s;
+                *(int*)ptr = *(int*)ptr ^ (unchecked((int)value) << 13 ^ *(int*)ptr) & 67100672;
+            }
+        }
+        public unsafe Recast.Span Next {
+            get {
+                // The link is read as a 32-bit address at offset 4. The returned wrapper never
+                // owns it, and it is non-null even when the link is null.
+                int num = *(int*)((byte*)this._s + 4);
+                return new Recast.Span((Recast.rcSpan*)num, false);
+            }
+            set {
+                *(int*)((byte*)this._s + 4) = (int)value._s;
+            }
+        }
+        public unsafe Recast.rcSpan* GetPointer() {
+            return this._s;
+        }
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
+                this.MCpp_Destructor();
+            } else {
+                this.MCpp_Destructor();
+            }
+        }
+        public void Dispose() {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}
