@@ -553,128 +553,6 @@ using Lorreria.Tools.Math;
         }
         
         /// <summary>
-        /// C# evaluates arguments left to right, so the chained &gt;&gt;= hands bytes 0, 1, 2 and 3
-        /// of color to FromArgb in that order. Reordering the arguments changes which byte lands in
-        /// which channel.
-        /// </summary>
-        internal static unsafe Color DebugDrawToColor(DebugDrawManagedWrapper* a, uint color)
-        {
-            return Color.FromArgb((int)((byte)color), (int)((byte)(color >>= 8)), (int)((byte)(color >>= 8)), (int)((byte)(color >>= 8)));
-        }
-        
-        internal static unsafe void DebugDrawSetDepthMask(DebugDrawManagedWrapper* a, [MarshalAs(UnmanagedType.U1)] bool state)
-        {
-            unsafe
-            {
-                // The wrapper keeps its IDebugDraw as a 32-bit GCHandle value at offset 4.
-                // Converting a zero value throws InvalidOperationException, and a handle with no
-                // target makes the interface call throw.
-                IntPtr intPtr = new IntPtr(*(int*)((byte*)a + 4));
-                GCHandle gCHandle = (GCHandle)intPtr;
-                ((IDebugDraw)gCHandle.Target).SetDepthMask(state);
-            }
-        }
-        
-        internal static unsafe void DebugDrawBegin(DebugDrawManagedWrapper* a, duDebugDrawPrimitives prim, float size)
-        {
-            unsafe
-            {
-                IntPtr intPtr = new IntPtr(*(int*)((byte*)a + 4));
-                GCHandle gCHandle = (GCHandle)intPtr;
-                ((IDebugDraw)gCHandle.Target).Begin((DebugDrawPrimitives)prim, size);
-            }
-        }
-        
-        internal static unsafe void DebugDrawVertex(DebugDrawManagedWrapper* a, float* pos, uint color)
-        {
-            Color color2 = Color.FromArgb((int)((byte)color), (int)((byte)(color >>= 8)), (int)((byte)(color >>= 8)), (int)((byte)(color >>= 8)));
-            Vector3 point;
-            unsafe
-            {
-                // pos must point to at least three consecutive floats, read as x, y and z.
-                point = new Vector3(*pos, *(float*)((ulong)((void*)pos) + (ulong)sizeof(float)), *(float*)((ulong)((void*)pos) + (ulong)((long)sizeof(float) * 2L)));
-            }
-            unsafe
-            {
-                IntPtr intPtr2 = new IntPtr(*(int*)((byte*)a + 4));
-                GCHandle gCHandle2 = (GCHandle)intPtr2;
-                ((IDebugDraw)gCHandle2.Target).Vertex(point, color2);
-            }
-        }
-        
-        internal static unsafe void DebugDrawVertex(DebugDrawManagedWrapper* a, float x, float y, float z, uint color)
-        {
-            Color color2 = Color.FromArgb((int)((byte)color), (int)((byte)(color >>= 8)), (int)((byte)(color >>= 8)), (int)((byte)(color >>= 8)));
-            Vector3 point = new Vector3(x, y, z);
-            unsafe
-            {
-                IntPtr intPtr = new IntPtr(*(int*)((byte*)a + 4));
-                GCHandle gCHandle = (GCHandle)intPtr;
-                ((IDebugDraw)gCHandle.Target).Vertex(point, color2);
-            }
-        }
-        
-        internal static unsafe void DebugDrawEnd(DebugDrawManagedWrapper* a)
-        {
-            unsafe
-            {
-                IntPtr intPtr = new IntPtr(*(int*)((byte*)a + 4));
-                GCHandle gCHandle = (GCHandle)intPtr;
-                ((IDebugDraw)gCHandle.Target).End();
-            }
-        }
-        
-        /// <summary>
-        /// Allocates a normal GCHandle with no target and stores it as an int in the first field.
-        /// GcRootAssign sets the target later, and GcRootDestruct must run to free the handle.
-        /// </summary>
-        [DebuggerStepThrough()]
-        [SecuritySafeCritical()]
-        internal static unsafe ei* GcRootConstruct(ei* a)
-        {
-            unsafe
-            {
-                IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
-                *(int*)a = intPtr.ToInt32();
-                return a;
-            }
-        }
-        
-        /// <summary>
-        /// Frees the handle and zeroes the slot. A second call then reads zero, and the conversion
-        /// throws.
-        /// </summary>
-        [SecurityCritical()]
-        [DebuggerStepThrough()]
-        internal static unsafe void GcRootDestruct(ei* a)
-        {
-            unsafe
-            {
-                IntPtr intPtr = new IntPtr(*(int*)a);
-                GCHandle gCHandle = (GCHandle)intPtr;
-                gCHandle.Free();
-                *(int*)a = 0;
-            }
-        }
-        
-        /// <summary>
-        /// Only the target changes, so the handle value already stored elsewhere keeps resolving to
-        /// the new object.
-        /// </summary>
-        [SecurityCritical()]
-        [DebuggerStepThrough()]
-        internal static unsafe ei* GcRootAssign(ei* a, IDebugDraw t)
-        {
-            unsafe
-            {
-                IntPtr intPtr = new IntPtr(*(int*)a);
-                GCHandle gCHandle = (GCHandle)intPtr;
-                gCHandle.Target = t;
-                return a;
-            }
-        }
-        
-        /// <summary>
         /// Returns null when no target has been assigned.
         /// </summary>
         [SecuritySafeCritical()]
@@ -691,38 +569,6 @@ using Lorreria.Tools.Math;
         internal static void InitPi2()
         {
              Module1.apn = (float) Math.PI;
-        }
-        
-        /// <summary>
-        /// The log and timer hooks do nothing, so the native builder's logging and timing calls
-        /// have no effect.
-        /// </summary>
-        internal static unsafe void ContextDoResetLog(rcContext* a)
-        {
-        }
-        
-        internal static unsafe void ContextDoLog(rcContext* a, rcLogCategory b, sbyte* c, int d)
-        {
-        }
-        
-        internal static unsafe void ContextDoResetTimers(rcContext* a)
-        {
-        }
-        
-        internal static unsafe void ContextDoStartTimer(rcContext* a, rcTimerLabel b)
-        {
-        }
-        
-        internal static unsafe void ContextDoStopTimer(rcContext* a, rcTimerLabel b)
-        {
-        }
-        
-        /// <summary>
-        /// Timers are never started by these hooks, so -1 reports that no time is available.
-        /// </summary>
-        internal static unsafe int ContextDoGetAccumulatedTime(rcContext* a, rcTimerLabel b)
-        {
-            return -1;
         }
         
         internal static void InitRcSpanHeightBits1()
@@ -1058,31 +904,6 @@ using Lorreria.Tools.Math;
         internal static void InitSaReadWrite7()
         {
      Module1.aov = vc_attributes.AccessType.ReadWrite;
-        }
-        
-        /// <summary>
-        /// Returns false when userArg is null or when the handle target is not exactly a
-        /// LoadTileDelegate. Otherwise it returns the delegate's result. GCHandle.FromIntPtr throws
-        /// if userArg is not a live handle.
-        /// </summary>
-        [return: MarshalAs(UnmanagedType.U1)]
-        internal static unsafe bool LoadTileCallback(int x, int y, void* userArg)
-        {
-            if (userArg != null)
-            {
-                Lorreria.RecastManaged.Detour.LoadTileDelegate target;
-                unsafe
-                {
-                    IntPtr intPtr = new IntPtr(userArg);
-                    GCHandle gCHandle = GCHandle.FromIntPtr(intPtr);
-                    target = (gCHandle.Target as Lorreria.RecastManaged.Detour.LoadTileDelegate);
-                }
-                if (target != null && !(target.GetType()!=typeof(Lorreria.RecastManaged.Detour.LoadTileDelegate)))
-                {
-                    return target.Invoke(x, y);
-                }
-            }
-            return false;
         }
         
         internal static void InitDtVertsPerPolygon2()

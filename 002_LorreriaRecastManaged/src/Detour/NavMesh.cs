@@ -18,6 +18,13 @@ namespace Lorreria.RecastManaged.Detour
             _disposed = false;
         }
 
+        public unsafe NavMesh()
+        {
+            _mesh = NativeMethods.dtAllocNavMesh();
+            _destructWithMe = true;
+            _disposed = false;
+        }
+
         public unsafe dtNavMesh* GetPointer()
         {
             return _mesh;

@@ -5,6 +5,14 @@ namespace Lorreria.RecastManaged.Detour
 	public unsafe class RandomizedQueryFilter : QueryFilter
 	{
 		/// <summary>
+		/// Starts without randomization, even where an earlier filter left factors at this address.
+		/// </summary>
+		public RandomizedQueryFilter()
+		{
+			Clear();
+		}
+
+		/// <summary>
 		/// The base pointer is reinterpreted as the randomized native filter, so this wrapper must
 		/// own that kind of native object.
 		/// </summary>

@@ -31,6 +31,16 @@ namespace Lorreria.RecastManaged.Recast
             _disposed = false;
         }
 
+        /// <summary>
+        /// Allocates an empty native structure that this instance owns, for a build step to fill.
+        /// </summary>
+        public CompactHeightfield()
+        {
+            _chf = NativeMethods.rcAllocCompactHeightfield();
+            _destructWithMe = true;
+            _disposed = false;
+        }
+
         ~CompactHeightfield()
         {
             Dispose(false);

@@ -29,6 +29,16 @@ namespace Lorreria.RecastManaged.Recast
             _disposed = false;
         }
 
+        /// <summary>
+        /// Allocates an empty native structure that this instance owns, for a build step to fill.
+        /// </summary>
+        public ContourSet()
+        {
+            _cset = NativeMethods.rcAllocContourSet();
+            _destructWithMe = true;
+            _disposed = false;
+        }
+
         ~ContourSet()
         {
             Dispose(false);

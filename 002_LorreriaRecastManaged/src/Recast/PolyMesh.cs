@@ -29,6 +29,16 @@ namespace Lorreria.RecastManaged.Recast
             _disposed = false;
         }
 
+        /// <summary>
+        /// Allocates an empty native structure that this instance owns, for a build step to fill.
+        /// </summary>
+        public PolyMesh()
+        {
+            _mesh = NativeMethods.rcAllocPolyMesh();
+            _destructWithMe = true;
+            _disposed = false;
+        }
+
         ~PolyMesh()
         {
             Dispose(false);

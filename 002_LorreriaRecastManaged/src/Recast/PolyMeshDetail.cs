@@ -25,6 +25,16 @@ namespace Lorreria.RecastManaged.Recast
             _disposed = false;
         }
 
+        /// <summary>
+        /// Allocates an empty native structure that this instance owns, for a build step to fill.
+        /// </summary>
+        public PolyMeshDetail()
+        {
+            _mesh = NativeMethods.rcAllocPolyMeshDetail();
+            _destructWithMe = true;
+            _disposed = false;
+        }
+
         ~PolyMeshDetail()
         {
             Dispose(false);

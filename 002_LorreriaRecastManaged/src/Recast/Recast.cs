@@ -7,13 +7,13 @@ namespace Lorreria.RecastManaged.Recast
     /// Static wrappers that forward each Recast build step to the native library through the shared
     /// _context, passing the native pointer held by each managed wrapper.
     /// </summary>
-    public class Recast
+    public partial class Recast
     {
         /// <summary>
-        /// Shared by every call in this class; no call here assigns it, so it is whatever unmanaged
-        /// code leaves in it.
+        /// Shared by every call in this class: a plain native context, or the context of the newest
+        /// live RecastContextManagedWrapper.
         /// </summary>
-        static unsafe rcContext* _context;
+        internal static unsafe rcContext* _context = Native.NativeRecastContext.Plain;
 
         #region rcFilterLowHangingObstacles
         public static void FilterLowHangingWalkableObstacles(int walkableClimb, Heightfield solid)

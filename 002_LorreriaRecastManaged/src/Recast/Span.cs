@@ -54,12 +54,12 @@ namespace Lorreria.RecastManaged.Recast {
                 *(int*)ptr = *(int*)ptr ^ (unchecked((int)value) << 13 ^ *(int*)ptr) & 67100672;
             }
         }
-        public unsafe Recast.Span Next {
+        public unsafe Span Next {
             get {
                 // The link is read as a 32-bit address at offset 4. The returned wrapper never
                 // owns it, and it is non-null even when the link is null.
                 int num = *(int*)((byte*)this._s + 4);
-                return new Recast.Span((Recast.rcSpan*)num, false);
+                return new Span((Recast.rcSpan*)num, false);
             }
             set {
                 *(int*)((byte*)this._s + 4) = (int)value._s;

@@ -1,0 +1,230 @@
+using System;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Diagnostics;
+using Lorreria.RecastManaged;
+using Lorreria.RecastManaged.Debug;
+using Lorreria.RecastManaged.Recast;
+using Lorreria.Tools.Math;
+
+    /// <summary>
+    /// The bodies behind the native vtables and the tile loader: the served library calls these
+    /// through NativeVTable's function pointers.
+    /// </summary>
+    internal partial class Module1
+    {
+        /// <summary>
+        /// The colour comes packed as duRGBA, red in byte 0 and alpha in byte 3, and FromArgb takes
+        /// alpha first, so bytes 3, 0, 1 and 2 are handed to it in that order.
+        /// </summary>
+        internal static unsafe Color DebugDrawToColor(DebugDrawManagedWrapper* a, uint color)
+        {
+            return Color.FromArgb((int)((byte)(color >> 24)), (int)((byte)color), (int)((byte)(color >> 8)), (int)((byte)(color >> 16)));
+        }
+        
+        internal static unsafe void DebugDrawSetDepthMask(DebugDrawManagedWrapper* a, [MarshalAs(UnmanagedType.U1)] bool state)
+        {
+            unsafe
+            {
+                // The wrapper keeps its IDebugDraw as a GCHandle value at offset 8.
+                // Converting a zero value throws InvalidOperationException, and a handle with no
+                // target makes the interface call throw.
+                IntPtr intPtr = *(IntPtr*)((byte*)a + 8);
+                GCHandle gCHandle = (GCHandle)intPtr;
+                ((IDebugDraw)gCHandle.Target).SetDepthMask(state);
+            }
+        }
+        
+        internal static unsafe void DebugDrawBegin(DebugDrawManagedWrapper* a, duDebugDrawPrimitives prim, float size)
+        {
+            unsafe
+            {
+                IntPtr intPtr = *(IntPtr*)((byte*)a + 8);
+                GCHandle gCHandle = (GCHandle)intPtr;
+                ((IDebugDraw)gCHandle.Target).Begin((DebugDrawPrimitives)prim, size);
+            }
+        }
+        
+        internal static unsafe void DebugDrawVertex(DebugDrawManagedWrapper* a, float* pos, uint color)
+        {
+            Color color2 = DebugDrawToColor(a, color);
+            Vector3 point;
+            unsafe
+            {
+                // pos must point to at least three consecutive floats, read as x, y and z.
+                point = new Vector3(*pos, *(float*)((ulong)((void*)pos) + (ulong)sizeof(float)), *(float*)((ulong)((void*)pos) + (ulong)((long)sizeof(float) * 2L)));
+            }
+            unsafe
+            {
+                IntPtr intPtr2 = *(IntPtr*)((byte*)a + 8);
+                GCHandle gCHandle2 = (GCHandle)intPtr2;
+                ((IDebugDraw)gCHandle2.Target).Vertex(point, color2);
+            }
+        }
+        
+        internal static unsafe void DebugDrawVertex(DebugDrawManagedWrapper* a, float x, float y, float z, uint color)
+        {
+            Color color2 = DebugDrawToColor(a, color);
+            Vector3 point = new Vector3(x, y, z);
+            unsafe
+            {
+                IntPtr intPtr = *(IntPtr*)((byte*)a + 8);
+                GCHandle gCHandle = (GCHandle)intPtr;
+                ((IDebugDraw)gCHandle.Target).Vertex(point, color2);
+            }
+        }
+        
+        internal static unsafe void DebugDrawEnd(DebugDrawManagedWrapper* a)
+        {
+            unsafe
+            {
+                IntPtr intPtr = *(IntPtr*)((byte*)a + 8);
+                GCHandle gCHandle = (GCHandle)intPtr;
+                ((IDebugDraw)gCHandle.Target).End();
+            }
+        }
+        
+        /// <summary>
+        /// Allocates a normal GCHandle with no target and stores it in the first field.
+        /// GcRootAssign sets the target later, and GcRootDestruct must run to free the handle.
+        /// </summary>
+        [DebuggerStepThrough()]
+        [SecuritySafeCritical()]
+        internal static unsafe ei* GcRootConstruct(ei* a)
+        {
+            unsafe
+            {
+                IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
+                *(IntPtr*)a = intPtr;
+                return a;
+            }
+        }
+        
+        /// <summary>
+        /// Frees the handle and zeroes the slot. A second call then reads zero, and the conversion
+        /// throws.
+        /// </summary>
+        [SecurityCritical()]
+        [DebuggerStepThrough()]
+        internal static unsafe void GcRootDestruct(ei* a)
+        {
+            unsafe
+            {
+                IntPtr intPtr = *(IntPtr*)a;
+                GCHandle gCHandle = (GCHandle)intPtr;
+                gCHandle.Free();
+                *(IntPtr*)a = IntPtr.Zero;
+            }
+        }
+        
+        /// <summary>
+        /// Only the target changes, so the handle value already stored elsewhere keeps resolving to
+        /// the new object.
+        /// </summary>
+        [SecurityCritical()]
+        [DebuggerStepThrough()]
+        internal static unsafe ei* GcRootAssign(ei* a, IDebugDraw t)
+        {
+            unsafe
+            {
+                IntPtr intPtr = *(IntPtr*)a;
+                GCHandle gCHandle = (GCHandle)intPtr;
+                gCHandle.Target = t;
+                return a;
+            }
+        }
+        
+        /// <summary>
+        /// The timer hooks do nothing; the log hook hands each entry to the RecastContextManagedWrapper
+        /// whose handle follows the context.
+        /// </summary>
+        internal static unsafe void ContextDoResetLog(rcContext* a)
+        {
+        }
+        
+        internal static unsafe void ContextDoLog(rcContext* a, rcLogCategory b, sbyte* c, int d)
+        {
+            GCHandle owner = GCHandle.FromIntPtr(*(IntPtr*)(a + 1));
+            (owner.Target as RecastContextManagedWrapper)?.DoLog((RecastContextLogCategory)b, new string(c, 0, d));
+        }
+        
+        /// <summary>
+        /// The destructor slots: the context's memory is freed by NativeRecastContext.
+        /// </summary>
+        internal static unsafe void ContextDestruct(rcContext* a)
+        {
+        }
+
+        internal static unsafe void ContextDoResetTimers(rcContext* a)
+        {
+        }
+        
+        internal static unsafe void ContextDoStartTimer(rcContext* a, rcTimerLabel b)
+        {
+        }
+        
+        internal static unsafe void ContextDoStopTimer(rcContext* a, rcTimerLabel b)
+        {
+        }
+        
+        /// <summary>
+        /// Timers are never started by these hooks, so -1 reports that no time is available.
+        /// </summary>
+        internal static unsafe int ContextDoGetAccumulatedTime(rcContext* a, rcTimerLabel b)
+        {
+            return -1;
+        }
+        
+        /// <summary>
+        /// Returns false when userArg is null or when the handle target is not exactly a
+        /// LoadTileDelegate. Otherwise it returns the delegate's result. GCHandle.FromIntPtr throws
+        /// if userArg is not a live handle.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal static unsafe bool LoadTileCallback(int x, int y, void* userArg)
+        {
+            if (userArg != null)
+            {
+                Lorreria.RecastManaged.Detour.LoadTileDelegate target;
+                unsafe
+                {
+                    IntPtr intPtr = new IntPtr(userArg);
+                    GCHandle gCHandle = GCHandle.FromIntPtr(intPtr);
+                    target = (gCHandle.Target as Lorreria.RecastManaged.Detour.LoadTileDelegate);
+                }
+                if (target != null && !(target.GetType()!=typeof(Lorreria.RecastManaged.Detour.LoadTileDelegate)))
+                {
+                    return target.Invoke(x, y);
+                }
+            }
+            return false;
+        }
+
+        internal static unsafe void DebugDrawTexture(DebugDrawManagedWrapper* a, [MarshalAs(UnmanagedType.U1)] bool state)
+        {
+        }
+
+        /// <summary>
+        /// The texture coordinates are dropped: IDebugDraw draws without textures.
+        /// </summary>
+        internal static unsafe void DebugDrawVertex(DebugDrawManagedWrapper* a, float* pos, uint color, float* uv)
+        {
+            DebugDrawVertex(a, pos, color);
+        }
+
+        internal static unsafe void DebugDrawVertex(DebugDrawManagedWrapper* a, float x, float y, float z, uint color, float u, float v)
+        {
+            DebugDrawVertex(a, x, y, z, color);
+        }
+
+        [DllImport(NativeMethods.DebugUtilsLibrary, EntryPoint = "_ZN11duDebugDraw9areaToColEj")]
+        internal static extern unsafe uint DebugDrawAreaToCol(DebugDrawManagedWrapper* a, uint area);
+
+        /// <summary>
+        /// The destructor slots: the wrapper's memory is freed by DebugDraw, not by the library.
+        /// </summary>
+        internal static unsafe void DebugDrawDestruct(DebugDrawManagedWrapper* a)
+        {
+        }
+    }
