@@ -6,7 +6,7 @@ using System.Runtime.ExceptionServices;
 namespace Lorreria.RecastManaged.Detour
 {
     /// <summary>
-    /// Wraps a 96-byte native dtMeshHeader. The offsets must match the native layout exactly, or a
+    /// Wraps a 100-byte native dtMeshHeader. The offsets must match the native layout exactly, or a
     /// property reads or writes a different field.
     /// </summary>
     public class MeshHeader : IDisposable
@@ -26,11 +26,11 @@ namespace Lorreria.RecastManaged.Detour
             _disposed = false;
         }
         /// <summary>
-        /// Owned 96-byte allocation, which Dispose frees.
+        /// Owned 100-byte allocation, which Dispose frees.
         /// </summary>
         public unsafe MeshHeader()
         {
-            _mh = (dtMeshHeader*)NativeMethods.Allocate(96);
+            _mh = (dtMeshHeader*)NativeMethods.Allocate(100);
             _destructWithMe = true;
             _disposed = false;
         }
@@ -68,83 +68,83 @@ namespace Lorreria.RecastManaged.Detour
         /// </summary>
         public unsafe Int32 PolyCount
         {
-            get { return *(Int32*)((IntPtr)_mh + 20); }
-            set { *(Int32*)((IntPtr)_mh + 20) = value; }
-        }
-
-        public unsafe Int32 VertCount
-        {
             get { return *(Int32*)((IntPtr)_mh + 24); }
             set { *(Int32*)((IntPtr)_mh + 24) = value; }
         }
 
-        public unsafe Int32 MaxLinkCount
+        public unsafe Int32 VertCount
         {
             get { return *(Int32*)((IntPtr)_mh + 28); }
             set { *(Int32*)((IntPtr)_mh + 28) = value; }
         }
 
-        public unsafe Int32 DetailMeshCount
+        public unsafe Int32 MaxLinkCount
         {
             get { return *(Int32*)((IntPtr)_mh + 32); }
             set { *(Int32*)((IntPtr)_mh + 32) = value; }
         }
 
-        public unsafe Int32 DetailVertCount
+        public unsafe Int32 DetailMeshCount
         {
             get { return *(Int32*)((IntPtr)_mh + 36); }
             set { *(Int32*)((IntPtr)_mh + 36) = value; }
         }
 
-        public unsafe Int32 DetailTriCount
+        public unsafe Int32 DetailVertCount
         {
             get { return *(Int32*)((IntPtr)_mh + 40); }
             set { *(Int32*)((IntPtr)_mh + 40) = value; }
         }
 
-        public unsafe Int32 BVNodeCount
+        public unsafe Int32 DetailTriCount
         {
             get { return *(Int32*)((IntPtr)_mh + 44); }
             set { *(Int32*)((IntPtr)_mh + 44) = value; }
         }
 
-        public unsafe Int32 OffMeshConCount
+        public unsafe Int32 BVNodeCount
         {
             get { return *(Int32*)((IntPtr)_mh + 48); }
             set { *(Int32*)((IntPtr)_mh + 48) = value; }
         }
 
-        public unsafe Int32 OffMeshBase
+        public unsafe Int32 OffMeshConCount
         {
             get { return *(Int32*)((IntPtr)_mh + 52); }
             set { *(Int32*)((IntPtr)_mh + 52) = value; }
         }
 
-        public unsafe Single WalkableHeight
+        public unsafe Int32 OffMeshBase
         {
-            get { return *(Single*)((IntPtr)_mh + 56); }
-            set { *(Single*)((IntPtr)_mh + 56) = value; }
+            get { return *(Int32*)((IntPtr)_mh + 56); }
+            set { *(Int32*)((IntPtr)_mh + 56) = value; }
         }
 
-        public unsafe Single WalkableRadius
+        public unsafe Single WalkableHeight
         {
             get { return *(Single*)((IntPtr)_mh + 60); }
             set { *(Single*)((IntPtr)_mh + 60) = value; }
         }
 
-        public unsafe Single WalkableClimb
+        public unsafe Single WalkableRadius
         {
             get { return *(Single*)((IntPtr)_mh + 64); }
             set { *(Single*)((IntPtr)_mh + 64) = value; }
         }
 
+        public unsafe Single WalkableClimb
+        {
+            get { return *(Single*)((IntPtr)_mh + 68); }
+            set { *(Single*)((IntPtr)_mh + 68) = value; }
+        }
+
         /// <summary>
-        /// The last four bytes of the 96-byte block.
+        /// The last four bytes of the 100-byte block.
         /// </summary>
         public unsafe Single BVQuantFactor
         {
-            get { return *(Single*)((IntPtr)_mh + 92); }
-            set { *(Single*)((IntPtr)_mh + 92) = value; }
+            get { return *(Single*)((IntPtr)_mh + 96); }
+            set { *(Single*)((IntPtr)_mh + 96) = value; }
         }
 
         [HandleProcessCorruptedStateExceptions]

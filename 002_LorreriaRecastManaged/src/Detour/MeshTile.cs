@@ -6,8 +6,8 @@ using Lorreria.RecastManaged.Detour;
 namespace Lorreria.RecastManaged.Detour
 {
     /// <summary>
-    /// Wraps a native dtMeshTile of 60 bytes. NavMesh steps through its tile array with the same
-    /// 60-byte stride.
+    /// Wraps a native dtMeshTile of 104 bytes. NavMesh steps through its tile array with the same
+    /// 104-byte stride.
     /// </summary>
     public class MeshTile : IDisposable
     {
@@ -23,7 +23,7 @@ namespace Lorreria.RecastManaged.Detour
         }
         public unsafe MeshTile()
         {
-            _mt = (dtMeshTile*)NativeMethods.Allocate(60);
+            _mt = (dtMeshTile*)NativeMethods.Allocate(104);
             _destructWithMe = true;
             _disposed = false;
         }
@@ -87,67 +87,67 @@ namespace Lorreria.RecastManaged.Detour
 
         public unsafe dtPoly* Polys
         {
-            get { return *(dtPoly**)((IntPtr)_mt + 12); }
-            set { *(dtPoly**)((IntPtr)_mt + 12) = value; }
+            get { return *(dtPoly**)((IntPtr)_mt + 16); }
+            set { *(dtPoly**)((IntPtr)_mt + 16) = value; }
         }
 
         public unsafe Single* Verts
         {
-            get { return *(Single**)((IntPtr)_mt + 16); }
-            set { *(Single**)((IntPtr)_mt + 16) = value; }
+            get { return *(Single**)((IntPtr)_mt + 24); }
+            set { *(Single**)((IntPtr)_mt + 24) = value; }
         }
 
         public unsafe dtLink* Links
         {
-            get { return *(dtLink**)((IntPtr)_mt + 20); }
-            set { *(dtLink**)((IntPtr)_mt + 20) = value; }
+            get { return *(dtLink**)((IntPtr)_mt + 32); }
+            set { *(dtLink**)((IntPtr)_mt + 32) = value; }
         }
 
         public unsafe dtPolyDetail* DetailMeshes
         {
-            get { return *(dtPolyDetail**)((IntPtr)_mt + 24); }
-            set { *(dtPolyDetail**)((IntPtr)_mt + 24) = value; }
+            get { return *(dtPolyDetail**)((IntPtr)_mt + 40); }
+            set { *(dtPolyDetail**)((IntPtr)_mt + 40) = value; }
         }
 
         public unsafe Single* DetailVerts
         {
-            get { return *(Single**)((IntPtr)_mt + 28); }
-            set { *(Single**)((IntPtr)_mt + 28) = value; }
+            get { return *(Single**)((IntPtr)_mt + 48); }
+            set { *(Single**)((IntPtr)_mt + 48) = value; }
         }
 
         public unsafe Byte* DetailTris
         {
-            get { return *(Byte**)((IntPtr)_mt + 32); }
-            set { *(Byte**)((IntPtr)_mt + 32) = value; }
+            get { return *(Byte**)((IntPtr)_mt + 56); }
+            set { *(Byte**)((IntPtr)_mt + 56) = value; }
         }
 
         public unsafe dtBVNode* BVTree
         {
-            get { return *(dtBVNode**)((IntPtr)_mt + 36); }
-            set { *(dtBVNode**)((IntPtr)_mt + 36) = value; }
+            get { return *(dtBVNode**)((IntPtr)_mt + 64); }
+            set { *(dtBVNode**)((IntPtr)_mt + 64) = value; }
         }
 
         public unsafe dtOffMeshConnection* OffMeshCons
         {
-            get { return *(dtOffMeshConnection**)((IntPtr)_mt + 40); }
-            set { *(dtOffMeshConnection**)((IntPtr)_mt + 40) = value; }
+            get { return *(dtOffMeshConnection**)((IntPtr)_mt + 72); }
+            set { *(dtOffMeshConnection**)((IntPtr)_mt + 72) = value; }
         }
 
         public unsafe NavMeshData Data
         {
             // The returned NavMeshData does not own the bytes, so disposing it leaves the tile's
             // data in place.
-            get { NavMeshData data; dtMeshTile * t = _mt; data = new NavMeshData(*(Byte**)((IntPtr)t + 44), *(Int32*)((IntPtr)t + 48)); data.OwnsData = false; return data; }
-            // Hands the bytes to the tile. Flag bit 1 at offset 52 is set and the NavMeshData
+            get { NavMeshData data; dtMeshTile * t = _mt; data = new NavMeshData(*(Byte**)((IntPtr)t + 80), *(Int32*)((IntPtr)t + 88)); data.OwnsData = false; return data; }
+            // Hands the bytes to the tile. Flag bit 1 at offset 92 is set and the NavMeshData
             // gives up ownership, so the bytes must not be released from the managed side.
-            set { *(Byte**)((IntPtr)_mt + 44) = value.NavData; *(Int32*)((IntPtr)_mt + 48) = value.NavDataSize; IntPtr it = (IntPtr)_mt + 52; *(Int32*)it = *(Int32*)it | 1; value.OwnsData = false; }
+            set { *(Byte**)((IntPtr)_mt + 80) = value.NavData; *(Int32*)((IntPtr)_mt + 88) = value.NavDataSize; IntPtr it = (IntPtr)_mt + 92; *(Int32*)it = *(Int32*)it | 1; value.OwnsData = false; }
         }
 
         public unsafe TileFlags Flags
         {
             // Overwrites every flag bit, including the ownership bit that setting Data turns on.
-            get { return (TileFlags)(*(Int32*)((IntPtr)_mt + 52)); }
-            set { *(Int32*)((IntPtr)_mt + 52) = (Int32)value; }
+            get { return (TileFlags)(*(Int32*)((IntPtr)_mt + 92)); }
+            set { *(Int32*)((IntPtr)_mt + 92) = (Int32)value; }
         }
 
         /// <summary>
@@ -159,7 +159,7 @@ namespace Lorreria.RecastManaged.Detour
             {
                 dtMeshTile* ptr;
                 MeshTile next;
-                ptr = *(dtMeshTile**)((IntPtr)_mt + 56);
+                ptr = *(dtMeshTile**)((IntPtr)_mt + 96);
                 if (ptr != null)
                 {
                     next = new MeshTile(ptr, false);
@@ -171,7 +171,7 @@ namespace Lorreria.RecastManaged.Detour
                 return next;
             }
             // Setting null clears the link.
-            set { dtMeshTile * mt; if (value != null) mt = value._mt; else mt = null; *(dtMeshTile**)((IntPtr)_mt + 56) = mt; }
+            set { dtMeshTile * mt; if (value != null) mt = value._mt; else mt = null; *(dtMeshTile**)((IntPtr)_mt + 96) = mt; }
         }
 
         [HandleProcessCorruptedStateExceptions]

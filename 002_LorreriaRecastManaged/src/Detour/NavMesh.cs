@@ -89,7 +89,7 @@ namespace Lorreria.RecastManaged.Detour
 
         /// <summary>
         /// Rebuilds the tile reference in managed code from fields of the native mesh (tile array
-        /// at offset 68, tile bits at 76, polygon bits at 80).
+        /// at offset 80, tile bits at 92, polygon bits at 96).
         /// </summary>
         public unsafe TileReference GetTileRef(MeshTile tile)
         {
@@ -104,14 +104,14 @@ namespace Lorreria.RecastManaged.Detour
             }
             else
             {
-                UInt32 polyBits = (UInt32)(*(Int32*)((IntPtr)nav + 80));
-                dtMeshTile* tiles = *(dtMeshTile**)((IntPtr)nav + 68);
+                UInt32 polyBits = (UInt32)(*(Int32*)((IntPtr)nav + 96));
+                dtMeshTile* tiles = *(dtMeshTile**)((IntPtr)nav + 80);
                 // The slot index is the byte distance from the start of the tile array divided by
                 // the 60-byte stride.
-                UInt32 index = (UInt32)(((Byte*)t - (Byte*)tiles) / 60);
+                UInt32 index = (UInt32)(((Byte*)t - (Byte*)tiles) / 104);
                 // Example with 16 polygon bits and 10 tile bits: index 3 and salt 2 give (3 << 16)
                 // | (2 << 26) = 134414336.
-                id = index << (Int32)polyBits | (UInt32)(*(Int32*)t) << *(Int32*)((IntPtr)nav + 76) + (Int32)polyBits;
+                id = index << (Int32)polyBits | (UInt32)(*(Int32*)t) << *(Int32*)((IntPtr)nav + 92) + (Int32)polyBits;
             }
             TileReference tr;
             tr.Id = id;
@@ -129,7 +129,7 @@ namespace Lorreria.RecastManaged.Detour
         /// </summary>
         public unsafe MeshTile GetTile(Int32 i)
         {
-            dtMeshTile * mt = (dtMeshTile*)(*(Byte**)((IntPtr)_mesh + 68) + i * 60);
+            dtMeshTile * mt = (dtMeshTile*)(*(Byte**)((IntPtr)_mesh + 80) + i * 104);
             MeshTile tile;
             if (mt == null)
             {
@@ -160,14 +160,14 @@ namespace Lorreria.RecastManaged.Detour
         public unsafe PolygonReference EncodePolyId(UInt32 salt, UInt32 it, UInt32 ip)
         {
             dtNavMesh * nav = _mesh;
-            UInt32 polyBits = (UInt32)(*(Int32*)((IntPtr)nav + 80));
+            UInt32 polyBits = (UInt32)(*(Int32*)((IntPtr)nav + 96));
             PolygonReference pr;
-            pr.Id = salt << *(Int32*)((IntPtr)nav + 76) + (Int32)polyBits | it << (Int32)polyBits | ip;
+            pr.Id = salt << *(Int32*)((IntPtr)nav + 92) + (Int32)polyBits | it << (Int32)polyBits | ip;
             return pr;
         }
 
         /// <summary>
-        /// Reverses EncodePolyId. The salt is masked by the salt bit count at offset 72, and the
+        /// Reverses EncodePolyId. The salt is masked by the salt bit count at offset 88, and the
         /// tile and polygon parts by their own bit counts.
         /// </summary>
         public unsafe void DecodePolyId(PolygonReference @ref, out UInt32 salt, out UInt32 it, out UInt32 ip)
@@ -176,13 +176,13 @@ namespace Lorreria.RecastManaged.Detour
             dtNavMesh * nav;
             UInt32 id = @ref.Id;
             nav = _mesh;
-            UInt32 poly_bits = (UInt32)(*(Int32*)((IntPtr)nav + 80));
+            UInt32 poly_bits = (UInt32)(*(Int32*)((IntPtr)nav + 96));
             UInt32 poly_mask;
             UInt32 tile_mask;
             poly_mask = (1u << (Int32)poly_bits) - 1u;
-            tile_bits = (UInt32)(*(Int32*)((IntPtr)nav + 76));
+            tile_bits = (UInt32)(*(Int32*)((IntPtr)nav + 92));
             tile_mask = (1u << (Int32)tile_bits) - 1u;
-            salt = id >> (Int32)(tile_bits + poly_bits) & (1u << *(Int32*)((IntPtr)nav + 72)) - 1u;
+            salt = id >> (Int32)(tile_bits + poly_bits) & (1u << *(Int32*)((IntPtr)nav + 88)) - 1u;
             it = id >> (Int32)poly_bits & tile_mask;
             ip = poly_mask & id;
         }
@@ -190,18 +190,18 @@ namespace Lorreria.RecastManaged.Detour
         public unsafe UInt32 DecodePolyIdSalt(PolygonReference @ref)
         {
             dtNavMesh * nav = _mesh;
-            return @ref.Id >> *(Int32*)((IntPtr)nav + 80) + *(Int32*)((IntPtr)nav + 76) & (1u << *(Int32*)((IntPtr)nav + 72)) - 1u;
+            return @ref.Id >> *(Int32*)((IntPtr)nav + 96) + *(Int32*)((IntPtr)nav + 92) & (1u << *(Int32*)((IntPtr)nav + 88)) - 1u;
         }
 
         public unsafe UInt32 DecodePolyIdTile(PolygonReference @ref)
         {
             dtNavMesh * nav = _mesh;
-            return @ref.Id >> *(Int32*)((IntPtr)nav + 80) & (1u << *(Int32*)((IntPtr)nav + 76)) - 1u;
+            return @ref.Id >> *(Int32*)((IntPtr)nav + 96) & (1u << *(Int32*)((IntPtr)nav + 92)) - 1u;
         }
 
         public unsafe UInt32 DecodePolyIdPoly(PolygonReference @ref)
         {
-            return (1u << *(Int32*)((IntPtr)_mesh + 80)) - 1u & @ref.Id;
+            return (1u << *(Int32*)((IntPtr)_mesh + 96)) - 1u & @ref.Id;
         }
 
         /// <summary>
@@ -219,8 +219,8 @@ namespace Lorreria.RecastManaged.Detour
             // The loop bound is the same value GetMaxTiles returns.
             for (Int32 i = 0; i < *(Int32*)((IntPtr)nav + 48); i++)
             {
-                dtMeshTile* tile = (dtMeshTile*)(*(Byte**)((IntPtr)nav + 68) + i * 60);
-                if (tile != null && *(Int32*)((IntPtr)tile + 8) != 0)
+                dtMeshTile* tile = (dtMeshTile*)(*(Byte**)((IntPtr)nav + 80) + i * 104);
+                if (tile != null && *(IntPtr*)((IntPtr)tile + 8) != IntPtr.Zero)
                 {
                     tiles.Add(new MeshTile(tile, false));
                 }

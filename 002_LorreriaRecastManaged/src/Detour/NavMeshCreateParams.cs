@@ -6,8 +6,8 @@ using Lorreria.Tools.Math;
 namespace Lorreria.RecastManaged.Detour
 {
     /// <summary>
-    /// Wraps a native dtNavMeshCreateParams, and no constructor here allocates one. Pointer fields
-    /// sit 4 bytes apart, so this layout only matches a 32-bit process.
+    /// Wraps a native dtNavMeshCreateParams, and no constructor here allocates one. The offsets are
+    /// those of the served library's struct in a 64-bit process, where pointer fields take 8 bytes.
     /// </summary>
     public class NavMeshCreateParams : IDisposable
     {
@@ -53,8 +53,8 @@ namespace Lorreria.RecastManaged.Detour
 
         public unsafe Int32 VertCount
         {
-            get { return *(Int32*)((IntPtr)_params + 4); }
-            set { *(Int32*)((IntPtr)_params + 4) = value; }
+            get { return *(Int32*)((IntPtr)_params + 8); }
+            set { *(Int32*)((IntPtr)_params + 8) = value; }
         }
 
         /// <summary>
@@ -63,26 +63,26 @@ namespace Lorreria.RecastManaged.Detour
         /// </summary>
         public unsafe UInt16* Polys
         {
-            get { return *(UInt16**)((IntPtr)_params + 8); }
-            set { *(UInt16**)((IntPtr)_params + 8) = value; }
+            get { return *(UInt16**)((IntPtr)_params + 16); }
+            set { *(UInt16**)((IntPtr)_params + 16) = value; }
         }
 
         public unsafe UInt16* PolyFlags
         {
-            get { return *(UInt16**)((IntPtr)_params + 12); }
-            set { *(UInt16**)((IntPtr)_params + 12) = value; }
+            get { return *(UInt16**)((IntPtr)_params + 24); }
+            set { *(UInt16**)((IntPtr)_params + 24) = value; }
         }
 
         public unsafe Byte* PolyAreas
         {
-            get { return *(Byte**)((IntPtr)_params + 16); }
-            set { *(Byte**)((IntPtr)_params + 16) = value; }
+            get { return *(Byte**)((IntPtr)_params + 32); }
+            set { *(Byte**)((IntPtr)_params + 32) = value; }
         }
 
         public unsafe Int32 PolyCount
         {
-            get { return *(Int32*)((IntPtr)_params + 20); }
-            set { *(Int32*)((IntPtr)_params + 20) = value; }
+            get { return *(Int32*)((IntPtr)_params + 40); }
+            set { *(Int32*)((IntPtr)_params + 40) = value; }
         }
 
         /// <summary>
@@ -90,8 +90,8 @@ namespace Lorreria.RecastManaged.Detour
         /// </summary>
         public unsafe Int32 NVP
         {
-            get { return *(Int32*)((IntPtr)_params + 24); }
-            set { *(Int32*)((IntPtr)_params + 24) = value; }
+            get { return *(Int32*)((IntPtr)_params + 44); }
+            set { *(Int32*)((IntPtr)_params + 44) = value; }
         }
 
         /// <summary>
@@ -99,8 +99,8 @@ namespace Lorreria.RecastManaged.Detour
         /// </summary>
         public unsafe UInt32* DetailMeshes
         {
-            get { return *(UInt32**)((IntPtr)_params + 28); }
-            set { *(UInt32**)((IntPtr)_params + 28) = value; }
+            get { return *(UInt32**)((IntPtr)_params + 48); }
+            set { *(UInt32**)((IntPtr)_params + 48) = value; }
         }
 
         /// <summary>
@@ -108,14 +108,14 @@ namespace Lorreria.RecastManaged.Detour
         /// </summary>
         public unsafe Single* DetailVerts
         {
-            get { return *(Single**)((IntPtr)_params + 32); }
-            set { *(Single**)((IntPtr)_params + 32) = value; }
+            get { return *(Single**)((IntPtr)_params + 56); }
+            set { *(Single**)((IntPtr)_params + 56) = value; }
         }
 
         public unsafe Int32 DetailVertsCount
         {
-            get { return *(Int32*)((IntPtr)_params + 36); }
-            set { *(Int32*)((IntPtr)_params + 36) = value; }
+            get { return *(Int32*)((IntPtr)_params + 64); }
+            set { *(Int32*)((IntPtr)_params + 64) = value; }
         }
 
         /// <summary>
@@ -123,14 +123,14 @@ namespace Lorreria.RecastManaged.Detour
         /// </summary>
         public unsafe Byte* DetailTris
         {
-            get { return *(Byte**)((IntPtr)_params + 40); }
-            set { *(Byte**)((IntPtr)_params + 40) = value; }
+            get { return *(Byte**)((IntPtr)_params + 72); }
+            set { *(Byte**)((IntPtr)_params + 72) = value; }
         }
 
         public unsafe Int32 DetailTriCount
         {
-            get { return *(Int32*)((IntPtr)_params + 44); }
-            set { *(Int32*)((IntPtr)_params + 44) = value; }
+            get { return *(Int32*)((IntPtr)_params + 80); }
+            set { *(Int32*)((IntPtr)_params + 80) = value; }
         }
 
         /// <summary>
@@ -139,38 +139,38 @@ namespace Lorreria.RecastManaged.Detour
         /// </summary>
         public unsafe Single* OffMeshConVerts
         {
-            get { return *(Single**)((IntPtr)_params + 48); }
-            set { *(Single**)((IntPtr)_params + 48) = value; }
+            get { return *(Single**)((IntPtr)_params + 88); }
+            set { *(Single**)((IntPtr)_params + 88) = value; }
         }
 
         public unsafe Single* OffMeshConRad
         {
-            get { return *(Single**)((IntPtr)_params + 52); }
-            set { *(Single**)((IntPtr)_params + 52) = value; }
+            get { return *(Single**)((IntPtr)_params + 96); }
+            set { *(Single**)((IntPtr)_params + 96) = value; }
         }
 
         public unsafe UInt16* OffMeshConFlags
         {
-            get { return *(UInt16**)((IntPtr)_params + 56); }
-            set { *(UInt16**)((IntPtr)_params + 56) = value; }
+            get { return *(UInt16**)((IntPtr)_params + 104); }
+            set { *(UInt16**)((IntPtr)_params + 104) = value; }
         }
 
         public unsafe Byte* OffMeshConAreas
         {
-            get { return *(Byte**)((IntPtr)_params + 60); }
-            set { *(Byte**)((IntPtr)_params + 60) = value; }
+            get { return *(Byte**)((IntPtr)_params + 112); }
+            set { *(Byte**)((IntPtr)_params + 112) = value; }
         }
 
         public unsafe Byte* OffMeshConDir
         {
-            get { return *(Byte**)((IntPtr)_params + 64); }
-            set { *(Byte**)((IntPtr)_params + 64) = value; }
+            get { return *(Byte**)((IntPtr)_params + 120); }
+            set { *(Byte**)((IntPtr)_params + 120) = value; }
         }
 
         public unsafe Int32 OffMeshConCount
         {
-            get { return *(Int32*)((IntPtr)_params + 72); }
-            set { *(Int32*)((IntPtr)_params + 72) = value; }
+            get { return *(Int32*)((IntPtr)_params + 136); }
+            set { *(Int32*)((IntPtr)_params + 136) = value; }
         }
 
         /// <summary>
@@ -179,70 +179,74 @@ namespace Lorreria.RecastManaged.Detour
         /// </summary>
         public unsafe UInt32 UserID
         {
-            get { return (UInt32)(*(Int32*)((IntPtr)_params + 76)); }
-            set { *(Int32*)((IntPtr)_params + 76) = (Int32)value; }
+            get { return (UInt32)(*(Int32*)((IntPtr)_params + 140)); }
+            set { *(Int32*)((IntPtr)_params + 140) = (Int32)value; }
         }
 
         public unsafe Int32 TileX
         {
-            get { return *(Int32*)((IntPtr)_params + 80); }
-            set { *(Int32*)((IntPtr)_params + 80) = value; }
+            get { return *(Int32*)((IntPtr)_params + 144); }
+            set { *(Int32*)((IntPtr)_params + 144) = value; }
         }
 
         public unsafe Int32 TileY
         {
-            get { return *(Int32*)((IntPtr)_params + 84); }
-            set { *(Int32*)((IntPtr)_params + 84) = value; }
+            get { return *(Int32*)((IntPtr)_params + 148); }
+            set { *(Int32*)((IntPtr)_params + 148) = value; }
         }
 
         public unsafe Vector3 BMin
         {
             // The getter reads 12 bytes as a Vector3, which assumes X, Y and Z are three
             // consecutive floats. The setter writes them one at a time in that same order.
-            get { return *(Vector3*)((IntPtr)_params + 88); }
-            set { dtNavMeshCreateParams * nav = _params; *(Single*)((IntPtr)nav + 88) = value.X; *(Single*)((IntPtr)nav + 92) = value.Y; *(Single*)((IntPtr)nav + 96) = value.Z; }
+            get { return *(Vector3*)((IntPtr)_params + 156); }
+            set { dtNavMeshCreateParams * nav = _params; *(Single*)((IntPtr)nav + 156) = value.X; *(Single*)((IntPtr)nav + 160) = value.Y; *(Single*)((IntPtr)nav + 164) = value.Z; }
         }
 
         public unsafe Vector3 BMax
         {
-            get { return *(Vector3*)((IntPtr)_params + 100); }
-            set { dtNavMeshCreateParams * nav = _params; *(Single*)((IntPtr)nav + 100) = value.X; *(Single*)((IntPtr)nav + 104) = value.Y; *(Single*)((IntPtr)nav + 108) = value.Z; }
+            get { return *(Vector3*)((IntPtr)_params + 168); }
+            set { dtNavMeshCreateParams * nav = _params; *(Single*)((IntPtr)nav + 168) = value.X; *(Single*)((IntPtr)nav + 172) = value.Y; *(Single*)((IntPtr)nav + 176) = value.Z; }
         }
 
         public unsafe Single WalkableHeight
         {
-            get { return *(Single*)((IntPtr)_params + 112); }
-            set { *(Single*)((IntPtr)_params + 112) = value; }
+            get { return *(Single*)((IntPtr)_params + 180); }
+            set { *(Single*)((IntPtr)_params + 180) = value; }
         }
 
         public unsafe Single WalkableRadius
         {
-            get { return *(Single*)((IntPtr)_params + 116); }
-            set { *(Single*)((IntPtr)_params + 116) = value; }
+            get { return *(Single*)((IntPtr)_params + 184); }
+            set { *(Single*)((IntPtr)_params + 184) = value; }
         }
 
         public unsafe Single WalkableClimb
         {
-            get { return *(Single*)((IntPtr)_params + 120); }
-            set { *(Single*)((IntPtr)_params + 120) = value; }
+            get { return *(Single*)((IntPtr)_params + 188); }
+            set { *(Single*)((IntPtr)_params + 188) = value; }
         }
 
         public unsafe Single CellSize
         {
-            get { return *(Single*)((IntPtr)_params + 124); }
-            set { *(Single*)((IntPtr)_params + 124) = value; }
+            get { return *(Single*)((IntPtr)_params + 192); }
+            set { *(Single*)((IntPtr)_params + 192) = value; }
         }
 
         public unsafe Single CellHeight
         {
-            get { return *(Single*)((IntPtr)_params + 128); }
-            set { *(Single*)((IntPtr)_params + 128) = value; }
+            get { return *(Single*)((IntPtr)_params + 196); }
+            set { *(Single*)((IntPtr)_params + 196) = value; }
         }
 
+        /// <summary>
+        /// The served struct has no tile size field: this one sits in its trailing padding (204),
+        /// where it disturbs no field.
+        /// </summary>
         public unsafe Int32 TileSize
         {
-            get { return *(Int32*)((IntPtr)_params + 132); }
-            set { *(Int32*)((IntPtr)_params + 132) = value; }
+            get { return *(Int32*)((IntPtr)_params + 204); }
+            set { *(Int32*)((IntPtr)_params + 204) = value; }
         }
 
         [HandleProcessCorruptedStateExceptions]

@@ -8,7 +8,7 @@ namespace Lorreria.RecastManaged.Detour
     {
         /// <summary>
         /// The first two pointer-sized fields of the native query hold the callback's user data
-        /// (offset 0) and the callback function (offset 4).
+        /// (offset 0) and the callback function (offset 8).
         /// </summary>
         private unsafe dtNavMeshQuery* _query;
         private bool _destructWithMe;
@@ -72,8 +72,8 @@ namespace Lorreria.RecastManaged.Detour
             if (del == null)
             {
                 nav = _query;
-                *(Int32*)((IntPtr)nav + 4) = 0;
-                *(Int32*)nav = 0;
+                *(IntPtr*)((IntPtr)nav + 8) = IntPtr.Zero;
+                *(IntPtr*)nav = IntPtr.Zero;
             }
             else
             {
@@ -82,7 +82,7 @@ namespace Lorreria.RecastManaged.Detour
                 handle = GCHandle.ToIntPtr(GCHandle.Alloc(_tileLoaderDel));
                 p_ud = handle.ToPointer();
                 query = _query;
-                *(void**)((IntPtr)query + 4) = NativeMethods.TileLoaderCallback;
+                *(void**)((IntPtr)query + 8) = NativeMethods.TileLoaderCallback;
                 *(void**)query = p_ud;
             }
         }

@@ -128,16 +128,16 @@ namespace Lorreria.RecastManaged.Recast
                 rcPolyMesh** unsafemeshes;
                 {
                     uint num;
-                    // Lengths above 1073741823 would overflow when multiplied by 4, so the request
+                    // Lengths above 536870911 would overflow when multiplied by 8, so the request
                     // is saturated to uint.MaxValue instead of wrapping to a small size.
-                    if ((uint)meshes.Length > 1073741823u)
+                    if ((uint)meshes.Length > 536870911u)
                     {
                         num = uint.MaxValue;
                     }
                     else
                     {
-                        // Four bytes per pointer slot, so 3 meshes request 12 bytes.
-                        num = (uint)((int)(uint)meshes.Length << 2);
+                        // Eight bytes per pointer slot, so 3 meshes request 24 bytes.
+                        num = (uint)((int)(uint)meshes.Length << 3);
                     }
                     unsafemeshes = (rcPolyMesh**)Module1.cry(num);
                 }
@@ -186,14 +186,14 @@ namespace Lorreria.RecastManaged.Recast
                 rcPolyMeshDetail** unsafemeshes;
                 {
                     uint num;
-                    // Saturates the byte count rather than letting Length * 4 wrap around.
-                    if ((uint)meshes.Length > 1073741823u)
+                    // Saturates the byte count rather than letting Length * 8 wrap around.
+                    if ((uint)meshes.Length > 536870911u)
                     {
                         num = uint.MaxValue;
                     }
                     else
                     {
-                        num = (uint)((int)(uint)meshes.Length << 2);
+                        num = (uint)((int)(uint)meshes.Length << 3);
                     }
                     unsafemeshes = (rcPolyMeshDetail**)Module1.cry(num);
                 }

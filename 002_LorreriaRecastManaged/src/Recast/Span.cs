@@ -56,13 +56,13 @@ namespace Lorreria.RecastManaged.Recast {
         }
         public unsafe Span Next {
             get {
-                // The link is read as a 32-bit address at offset 4. The returned wrapper never
-                // owns it, and it is non-null even when the link is null.
-                int num = *(int*)((byte*)this._s + 4);
+                // The link is read as a pointer at offset 8. The returned wrapper never owns it,
+                // and it is non-null even when the link is null.
+                IntPtr num = *(IntPtr*)((byte*)this._s + 8);
                 return new Span((Recast.rcSpan*)num, false);
             }
             set {
-                *(int*)((byte*)this._s + 4) = (int)value._s;
+                *(IntPtr*)((byte*)this._s + 8) = (IntPtr)value._s;
             }
         }
         public unsafe Recast.rcSpan* GetPointer() {
