@@ -40,8 +40,8 @@ namespace Lorreria.RecastManaged.Debug
     public enum DrawNavMeshFlags
     {
         DU_DRAWNAVMESH_NONE = 0x00,
-        DU_DRAWNAVMESH_CLOSEDLIST = 0x01,
-        DU_DRAWNAVMESH_OFFMESHCONS = 0x02
+        DU_DRAWNAVMESH_OFFMESHCONS = 0x01,
+        DU_DRAWNAVMESH_CLOSEDLIST = 0x02
     }
 
     /// <summary>

@@ -96,6 +96,10 @@ internal unsafe partial class Module1
     [DllImport(NativeMethods.DebugUtilsLibrary, EntryPoint = "_Z22duDebugDrawNavMeshPolyP11duDebugDrawRK9dtNavMeshjj")]
     internal static extern void duDebugDrawNavMeshPoly(duDebugDraw* dd, dtNavMesh* mesh, uint @ref, uint col);
 
+    [DllImport(NativeMethods.DebugUtilsLibrary, EntryPoint = "_Z24duDumpCompactHeightfieldR20rcCompactHeightfieldP8duFileIO")]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static extern bool duDumpCompactHeightfield(rcCompactHeightfield* chf, void* io);
+
     /// <summary>
     /// Allocates the pointer arrays that the merge steps take.
     /// </summary>

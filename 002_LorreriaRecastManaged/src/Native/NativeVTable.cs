@@ -70,6 +70,17 @@ namespace Lorreria.RecastManaged
     internal unsafe delegate int ContextTime(rcContext* a, rcTimerLabel b);
 
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+    internal unsafe delegate void FileIOCall(void* io);
+
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe delegate bool FileIOState(void* io);
+
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe delegate bool FileIOTransfer(void* io, void* ptr, UIntPtr size);
+
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe delegate bool TileLoader(int x, int y, void* userArg);
 }
