@@ -9,32 +9,8 @@ using Xunit;
 
 namespace Tests.RecastManaged
 {
-    public class FloodFillTests : IClassFixture<FloodFillTests.FloorMesh>
+    public class FloodFillTests : IClassFixture<FloorMesh>
     {
-        /// <summary>
-        /// The one-tile navigation mesh of the floor with the default block, 2 high, which an
-        /// agent cannot climb.
-        /// </summary>
-        public sealed class FloorMesh : IDisposable
-        {
-            private readonly Floor _floor = new Floor();
-            private readonly NavMeshData _data;
-            public readonly NavMesh Mesh = new NavMesh();
-
-            public FloorMesh()
-            {
-                _data = _floor.CreateNavMeshData();
-                Assert.True(Mesh.Init(_data).Succeeded);
-            }
-
-            public void Dispose()
-            {
-                Mesh.Dispose();
-                _data.Dispose();
-                _floor.Dispose();
-            }
-        }
-
         private static readonly Vector3 OnFloor = new Vector3(3, 0, 3);
         private static readonly Vector3 OnBlock = new Vector3(10, 2, 10);
 

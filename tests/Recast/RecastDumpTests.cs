@@ -8,18 +8,11 @@ using Xunit;
 
 namespace Tests.RecastManaged
 {
-    public class RecastDumpTests : IClassFixture<RecastDumpTests.FloorFixture>
+    public class RecastDumpTests : IClassFixture<FloorMesh>
     {
-        public sealed class FloorFixture : IDisposable
-        {
-            public readonly Floor Floor = new Floor();
-
-            public void Dispose() => Floor.Dispose();
-        }
-
         private readonly Floor _floor;
 
-        public RecastDumpTests(FloorFixture f)
+        public RecastDumpTests(FloorMesh f)
         {
             _floor = f.Floor;
         }

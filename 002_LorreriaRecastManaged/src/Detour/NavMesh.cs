@@ -107,7 +107,7 @@ namespace Lorreria.RecastManaged.Detour
                 UInt32 polyBits = (UInt32)(*(Int32*)((IntPtr)nav + 96));
                 dtMeshTile* tiles = *(dtMeshTile**)((IntPtr)nav + 80);
                 // The slot index is the byte distance from the start of the tile array divided by
-                // the 60-byte stride.
+                // the 104-byte stride.
                 UInt32 index = (UInt32)(((Byte*)t - (Byte*)tiles) / 104);
                 // Example with 16 polygon bits and 10 tile bits: index 3 and salt 2 give (3 << 16)
                 // | (2 << 26) = 134414336.
