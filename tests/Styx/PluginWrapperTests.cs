@@ -79,6 +79,23 @@ namespace Tests.Styx
         }
 
         [Fact]
+        public void Failures_OfAnAddOnWhoseNameAlsoFails_AreLoggedUnderTheFallbackName()
+        {
+            PluginWrapper wrapper = new FaultyPlugin { NameFails = true };
+
+            string[] lines = Lines(CaptureConsole(() =>
+            {
+                wrapper.Pulse();
+                wrapper.OnButtonPress();
+                wrapper.Initialize();
+            }));
+
+            Assert.Equal("Plugin EXCEPTION THROWN threw an exception in 'Pulse'! Exception:", lines[0]);
+            Assert.Contains("Plugin EXCEPTION THROWN threw an exception in 'OnButtonPress'! Exception:", lines);
+            Assert.Contains("Plugin EXCEPTION THROWN threw an exception in Initialize", lines);
+        }
+
+        [Fact]
         public void Getters_FallBack_DisposeSwallows_NullIsRefused()
         {
             PluginWrapper wrapper = new PluginWrapper(new FaultyPlugin { NameFails = true });

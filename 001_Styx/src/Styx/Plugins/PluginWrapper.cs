@@ -124,7 +124,7 @@ namespace Styx.Plugins
                 // Logs a diagnostic line naming the add-on, then the full exception, and returns
                 // normally so the button handler finishes.
                 Logging.WriteDiagnostic(
-                    "Plugin {0} threw an exception in 'OnButtonPress'! Exception:", this.plugin.Name);
+                    "Plugin {0} threw an exception in 'OnButtonPress'! Exception:", this.Name);
                 Logging.WriteException(ex);
             }
         }
@@ -147,7 +147,7 @@ namespace Styx.Plugins
                 {
                     throw;
                 }
-                Logging.WriteDiagnostic("Plugin {0} threw an exception in 'Pulse'! Exception:", this.plugin.Name);
+                Logging.WriteDiagnostic("Plugin {0} threw an exception in 'Pulse'! Exception:", this.Name);
                 Logging.WriteException(ex);
             }
         }
@@ -165,7 +165,7 @@ namespace Styx.Plugins
             }
             catch (Exception ex)
             {
-                Logging.WriteDiagnostic("Plugin {0} threw an exception in Initialize", this.plugin.Name);
+                Logging.WriteDiagnostic("Plugin {0} threw an exception in Initialize", this.Name);
                 Logging.WriteException(ex);
             }
         }
