@@ -104,7 +104,7 @@ using Lorreria.Tools.Math;
                             {
                                 // If this smaller reallocation also throws, the outer handler
                                 // swallows it. registered then stays null and -1 is returned.
-                                IntPtr hGlobal2 = Marshal.ReAllocHGlobal(new IntPtr((void*)ptr), new IntPtr((int)((*__pexit_list_size) * 4u + 8u)));
+                                IntPtr hGlobal2 = Marshal.ReAllocHGlobal(new IntPtr((void*)ptr), new IntPtr((int)((*__pexit_list_size) * 4u + 16u)));
                                 ptr2 = (delegate*<void>*)((long)hGlobal2.ToPointer() - (long)ptr + (long)ptr2);
                                 ptr = (delegate*<void>*)hGlobal2.ToPointer();
                                 *__pexit_list_size = (*__pexit_list_size + 4u);

@@ -43,12 +43,10 @@ namespace Lorreria.RecastManaged.Detour
             return _pd;
         }
 
-        public unsafe UInt16 VertBase
+        public unsafe UInt32 VertBase
         {
-            // The native base is 32 bits but the getter keeps only the low 16, so 70000 reads back
-            // as 4464.
-            get { return (UInt16)(*(Int32*)_pd); }
-            set { *(Int32*)_pd = value; }
+            get { return *(UInt32*)_pd; }
+            set { *(UInt32*)_pd = value; }
         }
 
         public unsafe UInt16 VertCount
@@ -58,10 +56,10 @@ namespace Lorreria.RecastManaged.Detour
             set { *(SByte*)((IntPtr)_pd + 8) = (SByte)(value); }
         }
 
-        public unsafe UInt16 TriBase
+        public unsafe UInt32 TriBase
         {
-            get { return (UInt16)(*(Int32*)((IntPtr)_pd + 4)); }
-            set { *(Int32*)((IntPtr)_pd + 4) = value; }
+            get { return *(UInt32*)((IntPtr)_pd + 4); }
+            set { *(UInt32*)((IntPtr)_pd + 4) = value; }
         }
 
         public unsafe UInt16 TriCount

@@ -43,7 +43,8 @@ namespace Lorreria.RecastManaged.Detour
 
         public QueryFilter()
         {
-            _filter = (dtQueryFilter*)NativeMethods.MallocNative((uint)sizeof(dtQueryFilter));
+            // A randomized filter needs room for its factors after the dtQueryFilter block.
+            _filter = (dtQueryFilter*)NativeMethods.MallocNative((uint)(this is RandomizedQueryFilter ? sizeof(Native.RandomizedDtQueryFilter) : sizeof(dtQueryFilter)));
             if (_filter != (dtQueryFilter*)0) {
 
                 (*_filter).includeFlags = ushort.MaxValue;

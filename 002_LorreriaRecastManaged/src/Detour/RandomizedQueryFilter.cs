@@ -5,7 +5,7 @@ namespace Lorreria.RecastManaged.Detour
 	public unsafe class RandomizedQueryFilter : QueryFilter
 	{
 		/// <summary>
-		/// Starts without randomization, even where an earlier filter left factors at this address.
+		/// Starts without randomization, since the native block comes uninitialised.
 		/// </summary>
 		public RandomizedQueryFilter()
 		{

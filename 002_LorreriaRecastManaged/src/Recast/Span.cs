@@ -62,7 +62,7 @@ namespace Lorreria.RecastManaged.Recast {
                 return new Span((Recast.rcSpan*)num, false);
             }
             set {
-                *(IntPtr*)((byte*)this._s + 8) = (IntPtr)value._s;
+                *(IntPtr*)((byte*)this._s + 8) = value != null ? (IntPtr)value._s : IntPtr.Zero;
             }
         }
         public unsafe Recast.rcSpan* GetPointer() {
