@@ -41,10 +41,17 @@ namespace Lorreria.RecastManaged.Detour
             }
         }
 
-        public QueryFilter()
+        public QueryFilter() : this((uint)sizeof(dtQueryFilter))
         {
-            // A randomized filter needs room for its factors after the dtQueryFilter block.
-            _filter = (dtQueryFilter*)NativeMethods.MallocNative((uint)(this is RandomizedQueryFilter ? sizeof(Native.RandomizedDtQueryFilter) : sizeof(dtQueryFilter)));
+        }
+
+        /// <summary>
+        /// Allocates a block of the given size, for a subclass whose native filter extends
+        /// dtQueryFilter.
+        /// </summary>
+        protected QueryFilter(uint size)
+        {
+            _filter = (dtQueryFilter*)NativeMethods.MallocNative(size);
             if (_filter != (dtQueryFilter*)0) {
 
                 (*_filter).includeFlags = ushort.MaxValue;

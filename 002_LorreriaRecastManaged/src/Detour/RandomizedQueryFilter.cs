@@ -7,7 +7,7 @@ namespace Lorreria.RecastManaged.Detour
 		/// <summary>
 		/// Starts without randomization, since the native block comes uninitialised.
 		/// </summary>
-		public RandomizedQueryFilter()
+		public RandomizedQueryFilter() : base((uint)sizeof(RandomizedDtQueryFilter))
 		{
 			Clear();
 		}
