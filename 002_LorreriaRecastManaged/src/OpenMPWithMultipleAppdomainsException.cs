@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace m
+namespace Lorreria.RecastManaged
 {
 	/// <summary>
 	/// Serialization constructor lets the exception cross application-domain boundaries.
