@@ -507,7 +507,7 @@ using Lorreria.Tools.Math;
         
         internal static unsafe void DeletePointer(void* p)
         {
-            Module1.etj(p);
+            NativeMethods.FreeNative(p);
         }
         
         internal static void InitPi1()
@@ -556,7 +556,7 @@ using Lorreria.Tools.Math;
         /// Returns null when no target has been assigned.
         /// </summary>
         [SecuritySafeCritical()]
-        internal static unsafe Lorreria.RecastManaged.Debug.IDebugDraw GcRootGet(ei* a)
+        internal static unsafe Lorreria.RecastManaged.Debug.IDebugDraw GcRootGet(GcRoot* a)
         {
             unsafe
             {

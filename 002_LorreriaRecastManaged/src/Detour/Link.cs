@@ -28,24 +28,24 @@ namespace Lorreria.RecastManaged.Detour
 		public Link ()
 		{
 			// This 12-byte native block belongs to this instance and is freed on disposal.
-			_l = (dtLink*)NativeMethods.dup (12u);
+			_l = (dtLink*)NativeMethods.MallocNative(12u);
 			_destructWithMe = true;
 			_disposed = false;
 		}
 
-		void dtm()
+		void Destroy()
 		{
-			dtn();
+			ReleaseNative();
 		}
 		
-		void dtn ()
+		void ReleaseNative()
 		{
 			// A non-owning wrapper never frees the record or sets _disposed, so disposing it
 			// leaves _l usable. For an owner, the flag stops a second call from freeing the record
 			// twice.
 			if (!_disposed) {
 				if (_destructWithMe) {
-					NativeMethods.duo((void*)_l);
+					NativeMethods.FreeNative((void*)_l);
 					_l = null;
 					_disposed = true;
 				}
@@ -117,11 +117,11 @@ namespace Lorreria.RecastManaged.Detour
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
 			if (disposing)
 			{
-				dtn();
+				ReleaseNative();
 			}
 			else
 			{
-				dtn();
+				ReleaseNative();
 			}
 		}
 

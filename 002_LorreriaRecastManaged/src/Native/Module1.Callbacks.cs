@@ -18,37 +18,37 @@ using Lorreria.Tools.Math;
         /// The colour comes packed as duRGBA, red in byte 0 and alpha in byte 3, and FromArgb takes
         /// alpha first, so bytes 3, 0, 1 and 2 are handed to it in that order.
         /// </summary>
-        internal static unsafe Color DebugDrawToColor(DebugDrawManagedWrapper* a, uint color)
+        internal static unsafe Color DebugDrawToColor(DebugDrawManagedWrapper* dd, uint color)
         {
             return Color.FromArgb((int)((byte)(color >> 24)), (int)((byte)color), (int)((byte)(color >> 8)), (int)((byte)(color >> 16)));
         }
         
-        internal static unsafe void DebugDrawSetDepthMask(DebugDrawManagedWrapper* a, [MarshalAs(UnmanagedType.U1)] bool state)
+        internal static unsafe void DebugDrawSetDepthMask(DebugDrawManagedWrapper* dd, [MarshalAs(UnmanagedType.U1)] bool state)
         {
             unsafe
             {
                 // The wrapper keeps its IDebugDraw as a GCHandle value at offset 8.
                 // Converting a zero value throws InvalidOperationException, and a handle with no
                 // target makes the interface call throw.
-                IntPtr intPtr = *(IntPtr*)((byte*)a + 8);
+                IntPtr intPtr = *(IntPtr*)((byte*)dd + 8);
                 GCHandle gCHandle = (GCHandle)intPtr;
                 ((IDebugDraw)gCHandle.Target).SetDepthMask(state);
             }
         }
         
-        internal static unsafe void DebugDrawBegin(DebugDrawManagedWrapper* a, duDebugDrawPrimitives prim, float size)
+        internal static unsafe void DebugDrawBegin(DebugDrawManagedWrapper* dd, duDebugDrawPrimitives prim, float size)
         {
             unsafe
             {
-                IntPtr intPtr = *(IntPtr*)((byte*)a + 8);
+                IntPtr intPtr = *(IntPtr*)((byte*)dd + 8);
                 GCHandle gCHandle = (GCHandle)intPtr;
                 ((IDebugDraw)gCHandle.Target).Begin((DebugDrawPrimitives)prim, size);
             }
         }
         
-        internal static unsafe void DebugDrawVertex(DebugDrawManagedWrapper* a, float* pos, uint color)
+        internal static unsafe void DebugDrawVertex(DebugDrawManagedWrapper* dd, float* pos, uint color)
         {
-            Color color2 = DebugDrawToColor(a, color);
+            Color color2 = DebugDrawToColor(dd, color);
             Vector3 point;
             unsafe
             {
@@ -57,29 +57,29 @@ using Lorreria.Tools.Math;
             }
             unsafe
             {
-                IntPtr intPtr2 = *(IntPtr*)((byte*)a + 8);
+                IntPtr intPtr2 = *(IntPtr*)((byte*)dd + 8);
                 GCHandle gCHandle2 = (GCHandle)intPtr2;
                 ((IDebugDraw)gCHandle2.Target).Vertex(point, color2);
             }
         }
         
-        internal static unsafe void DebugDrawVertex(DebugDrawManagedWrapper* a, float x, float y, float z, uint color)
+        internal static unsafe void DebugDrawVertex(DebugDrawManagedWrapper* dd, float x, float y, float z, uint color)
         {
-            Color color2 = DebugDrawToColor(a, color);
+            Color color2 = DebugDrawToColor(dd, color);
             Vector3 point = new Vector3(x, y, z);
             unsafe
             {
-                IntPtr intPtr = *(IntPtr*)((byte*)a + 8);
+                IntPtr intPtr = *(IntPtr*)((byte*)dd + 8);
                 GCHandle gCHandle = (GCHandle)intPtr;
                 ((IDebugDraw)gCHandle.Target).Vertex(point, color2);
             }
         }
         
-        internal static unsafe void DebugDrawEnd(DebugDrawManagedWrapper* a)
+        internal static unsafe void DebugDrawEnd(DebugDrawManagedWrapper* dd)
         {
             unsafe
             {
-                IntPtr intPtr = *(IntPtr*)((byte*)a + 8);
+                IntPtr intPtr = *(IntPtr*)((byte*)dd + 8);
                 GCHandle gCHandle = (GCHandle)intPtr;
                 ((IDebugDraw)gCHandle.Target).End();
             }
@@ -91,13 +91,13 @@ using Lorreria.Tools.Math;
         /// </summary>
         [DebuggerStepThrough()]
         [SecuritySafeCritical()]
-        internal static unsafe ei* GcRootConstruct(ei* a)
+        internal static unsafe GcRoot* GcRootConstruct(GcRoot* root)
         {
             unsafe
             {
                 IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
-                *(IntPtr*)a = intPtr;
-                return a;
+                *(IntPtr*)root = intPtr;
+                return root;
             }
         }
         
@@ -107,14 +107,14 @@ using Lorreria.Tools.Math;
         /// </summary>
         [SecurityCritical()]
         [DebuggerStepThrough()]
-        internal static unsafe void GcRootDestruct(ei* a)
+        internal static unsafe void GcRootDestruct(GcRoot* root)
         {
             unsafe
             {
-                IntPtr intPtr = *(IntPtr*)a;
+                IntPtr intPtr = *(IntPtr*)root;
                 GCHandle gCHandle = (GCHandle)intPtr;
                 gCHandle.Free();
-                *(IntPtr*)a = IntPtr.Zero;
+                *(IntPtr*)root = IntPtr.Zero;
             }
         }
         
@@ -124,14 +124,14 @@ using Lorreria.Tools.Math;
         /// </summary>
         [SecurityCritical()]
         [DebuggerStepThrough()]
-        internal static unsafe ei* GcRootAssign(ei* a, IDebugDraw t)
+        internal static unsafe GcRoot* GcRootAssign(GcRoot* root, IDebugDraw t)
         {
             unsafe
             {
-                IntPtr intPtr = *(IntPtr*)a;
+                IntPtr intPtr = *(IntPtr*)root;
                 GCHandle gCHandle = (GCHandle)intPtr;
                 gCHandle.Target = t;
-                return a;
+                return root;
             }
         }
         
@@ -139,39 +139,39 @@ using Lorreria.Tools.Math;
         /// The timer hooks do nothing; the log hook hands each entry to the RecastContextManagedWrapper
         /// whose handle follows the context.
         /// </summary>
-        internal static unsafe void ContextDoResetLog(rcContext* a)
+        internal static unsafe void ContextDoResetLog(rcContext* ctx)
         {
         }
         
-        internal static unsafe void ContextDoLog(rcContext* a, rcLogCategory b, sbyte* c, int d)
+        internal static unsafe void ContextDoLog(rcContext* ctx, rcLogCategory category, sbyte* msg, int len)
         {
-            GCHandle owner = GCHandle.FromIntPtr(*(IntPtr*)(a + 1));
-            (owner.Target as RecastContextManagedWrapper)?.DoLog((RecastContextLogCategory)b, new string(c, 0, d));
+            GCHandle owner = GCHandle.FromIntPtr(*(IntPtr*)(ctx + 1));
+            (owner.Target as RecastContextManagedWrapper)?.DoLog((RecastContextLogCategory)category, new string(msg, 0, len));
         }
         
         /// <summary>
         /// The destructor slots: the context's memory is freed by NativeRecastContext.
         /// </summary>
-        internal static unsafe void ContextDestruct(rcContext* a)
+        internal static unsafe void ContextDestruct(rcContext* ctx)
         {
         }
 
-        internal static unsafe void ContextDoResetTimers(rcContext* a)
+        internal static unsafe void ContextDoResetTimers(rcContext* ctx)
         {
         }
         
-        internal static unsafe void ContextDoStartTimer(rcContext* a, rcTimerLabel b)
+        internal static unsafe void ContextDoStartTimer(rcContext* ctx, rcTimerLabel label)
         {
         }
         
-        internal static unsafe void ContextDoStopTimer(rcContext* a, rcTimerLabel b)
+        internal static unsafe void ContextDoStopTimer(rcContext* ctx, rcTimerLabel label)
         {
         }
         
         /// <summary>
         /// Timers are never started by these hooks, so -1 reports that no time is available.
         /// </summary>
-        internal static unsafe int ContextDoGetAccumulatedTime(rcContext* a, rcTimerLabel b)
+        internal static unsafe int ContextDoGetAccumulatedTime(rcContext* ctx, rcTimerLabel label)
         {
             return -1;
         }
@@ -201,30 +201,30 @@ using Lorreria.Tools.Math;
             return false;
         }
 
-        internal static unsafe void DebugDrawTexture(DebugDrawManagedWrapper* a, [MarshalAs(UnmanagedType.U1)] bool state)
+        internal static unsafe void DebugDrawTexture(DebugDrawManagedWrapper* dd, [MarshalAs(UnmanagedType.U1)] bool state)
         {
         }
 
         /// <summary>
         /// The texture coordinates are dropped: IDebugDraw draws without textures.
         /// </summary>
-        internal static unsafe void DebugDrawVertex(DebugDrawManagedWrapper* a, float* pos, uint color, float* uv)
+        internal static unsafe void DebugDrawVertex(DebugDrawManagedWrapper* dd, float* pos, uint color, float* uv)
         {
-            DebugDrawVertex(a, pos, color);
+            DebugDrawVertex(dd, pos, color);
         }
 
-        internal static unsafe void DebugDrawVertex(DebugDrawManagedWrapper* a, float x, float y, float z, uint color, float u, float v)
+        internal static unsafe void DebugDrawVertex(DebugDrawManagedWrapper* dd, float x, float y, float z, uint color, float u, float v)
         {
-            DebugDrawVertex(a, x, y, z, color);
+            DebugDrawVertex(dd, x, y, z, color);
         }
 
         [DllImport(NativeMethods.DebugUtilsLibrary, EntryPoint = "_ZN11duDebugDraw9areaToColEj")]
-        internal static extern unsafe uint DebugDrawAreaToCol(DebugDrawManagedWrapper* a, uint area);
+        internal static extern unsafe uint DebugDrawAreaToCol(DebugDrawManagedWrapper* dd, uint area);
 
         /// <summary>
         /// The destructor slots: the wrapper's memory is freed by DebugDraw, not by the library.
         /// </summary>
-        internal static unsafe void DebugDrawDestruct(DebugDrawManagedWrapper* a)
+        internal static unsafe void DebugDrawDestruct(DebugDrawManagedWrapper* dd)
         {
         }
     }

@@ -99,11 +99,4 @@ internal unsafe partial class Module1
     [DllImport(NativeMethods.DebugUtilsLibrary, EntryPoint = "_Z24duDumpCompactHeightfieldR20rcCompactHeightfieldP8duFileIO")]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static extern bool duDumpCompactHeightfield(rcCompactHeightfield* chf, void* io);
-
-    /// <summary>
-    /// Allocates the pointer arrays that the merge steps take.
-    /// </summary>
-    internal static void* cry(uint size) => NativeMethods.MallocNative(size);
-
-    internal static void etj(void* ptr) => NativeMethods.FreeNative(ptr);
 }

@@ -29,8 +29,6 @@ namespace Lorreria.RecastManaged
         internal static void FreeNative(void* ptr) => dtFree(ptr);
         internal static void* Allocate(uint size) => MallocNative(size);
         internal static void Free(void* ptr) => FreeNative(ptr);
-        internal static void* dup(uint size) => MallocNative(size);
-        internal static void duo(void* ptr) => FreeNative(ptr);
 
         [DllImport(DetourLibrary, EntryPoint = "_Z14dtAllocNavMeshv")]
         internal static extern dtNavMesh* dtAllocNavMesh();

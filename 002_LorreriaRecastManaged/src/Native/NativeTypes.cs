@@ -159,14 +159,14 @@ namespace Lorreria.RecastManaged
     public unsafe struct DebugDrawManagedWrapper
     {
         internal void* vtable;
-        internal ei root;
+        internal GcRoot root;
     }
 
     /// <summary>
     /// A GCHandle kept in native memory.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    public struct ei { }
+    public struct GcRoot { }
 }
 
 namespace Lorreria.RecastManaged.Recast

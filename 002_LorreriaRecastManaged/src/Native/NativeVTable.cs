@@ -34,40 +34,40 @@ namespace Lorreria.RecastManaged
     }
 
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    internal unsafe delegate void DebugDrawCall(DebugDrawManagedWrapper* a);
+    internal unsafe delegate void DebugDrawCall(DebugDrawManagedWrapper* dd);
 
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    internal unsafe delegate void DebugDrawState(DebugDrawManagedWrapper* a, [MarshalAs(UnmanagedType.U1)] bool state);
+    internal unsafe delegate void DebugDrawState(DebugDrawManagedWrapper* dd, [MarshalAs(UnmanagedType.U1)] bool state);
 
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    internal unsafe delegate void DebugDrawBeginCall(DebugDrawManagedWrapper* a, duDebugDrawPrimitives prim, float size);
+    internal unsafe delegate void DebugDrawBeginCall(DebugDrawManagedWrapper* dd, duDebugDrawPrimitives prim, float size);
 
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    internal unsafe delegate void DebugDrawVertexAt(DebugDrawManagedWrapper* a, float* pos, uint color);
+    internal unsafe delegate void DebugDrawVertexAt(DebugDrawManagedWrapper* dd, float* pos, uint color);
 
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    internal unsafe delegate void DebugDrawVertexXyz(DebugDrawManagedWrapper* a, float x, float y, float z, uint color);
+    internal unsafe delegate void DebugDrawVertexXyz(DebugDrawManagedWrapper* dd, float x, float y, float z, uint color);
 
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    internal unsafe delegate void DebugDrawVertexAtUv(DebugDrawManagedWrapper* a, float* pos, uint color, float* uv);
+    internal unsafe delegate void DebugDrawVertexAtUv(DebugDrawManagedWrapper* dd, float* pos, uint color, float* uv);
 
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    internal unsafe delegate void DebugDrawVertexXyzUv(DebugDrawManagedWrapper* a, float x, float y, float z, uint color, float u, float v);
+    internal unsafe delegate void DebugDrawVertexXyzUv(DebugDrawManagedWrapper* dd, float x, float y, float z, uint color, float u, float v);
 
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    internal unsafe delegate uint DebugDrawAreaColor(DebugDrawManagedWrapper* a, uint area);
+    internal unsafe delegate uint DebugDrawAreaColor(DebugDrawManagedWrapper* dd, uint area);
 
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    internal unsafe delegate void ContextCall(rcContext* a);
+    internal unsafe delegate void ContextCall(rcContext* ctx);
 
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    internal unsafe delegate void ContextLog(rcContext* a, rcLogCategory b, sbyte* c, int d);
+    internal unsafe delegate void ContextLog(rcContext* ctx, rcLogCategory category, sbyte* msg, int len);
 
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    internal unsafe delegate void ContextTimer(rcContext* a, rcTimerLabel b);
+    internal unsafe delegate void ContextTimer(rcContext* ctx, rcTimerLabel label);
 
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    internal unsafe delegate int ContextTime(rcContext* a, rcTimerLabel b);
+    internal unsafe delegate int ContextTime(rcContext* ctx, rcTimerLabel label);
 
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
     internal unsafe delegate void FileIOCall(void* io);

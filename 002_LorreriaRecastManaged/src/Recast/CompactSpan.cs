@@ -16,9 +16,9 @@ namespace Lorreria.RecastManaged.Recast {
             this._disposed = false;
         }
         private void Destroy() {
-            this.MCpp_Destructor();
+            this.ReleaseNative();
         }
-        private unsafe void MCpp_Destructor() {
+        private unsafe void ReleaseNative() {
             if (!this._disposed) {
                 if (this._destructWithMe) {
                     RecastHelper.operator_Delete((void*)this._span);
@@ -75,9 +75,9 @@ namespace Lorreria.RecastManaged.Recast {
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
             if (disposing) {
-                this.MCpp_Destructor();
+                this.ReleaseNative();
             } else {
-                this.MCpp_Destructor();
+                this.ReleaseNative();
             }
         }
         public void Dispose() {

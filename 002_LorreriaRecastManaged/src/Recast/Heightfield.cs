@@ -17,9 +17,9 @@ namespace Lorreria.RecastManaged.Recast {
             this._disposed = false;
         }
         private void Destroy() {
-            this.MCpp_Destructor();
+            this.ReleaseNative();
         }
-        private unsafe void MCpp_Destructor() {
+        private unsafe void ReleaseNative() {
             if (!this._disposed) {
                 if (this._destructWithMe) {
                     RecastHelper.rcFreeHeightField(this._hf);
@@ -108,9 +108,9 @@ namespace Lorreria.RecastManaged.Recast {
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
             // Both branches match because the only resource held is the native pointer.
             if (disposing) {
-                this.MCpp_Destructor();
+                this.ReleaseNative();
             } else {
-                this.MCpp_Destructor();
+                this.ReleaseNative();
             }
         }
         public void Dispose() {

@@ -139,7 +139,7 @@ namespace Lorreria.RecastManaged.Recast
                         // Eight bytes per pointer slot, so 3 meshes request 24 bytes.
                         num = (uint)((int)(uint)meshes.Length << 3);
                     }
-                    unsafemeshes = (rcPolyMesh**)Module1.cry(num);
+                    unsafemeshes = (rcPolyMesh**)NativeMethods.MallocNative(num);
                 }
                 i = 0;
                 // An empty array skips the fill loop, and a zero count is passed to the merge.
@@ -159,7 +159,7 @@ namespace Lorreria.RecastManaged.Recast
                 bool ret = Module1.rcMergePolyMeshes(_context, unsafemeshes, meshes.Length, result.GetPointer());
                 // Only the pointer array is released; the meshes it pointed to stay owned by their
                 // managed wrappers.
-                Module1.etj(unsafemeshes);
+                NativeMethods.FreeNative(unsafemeshes);
                 return ret;
             }
         }
@@ -195,7 +195,7 @@ namespace Lorreria.RecastManaged.Recast
                     {
                         num = (uint)((int)(uint)meshes.Length << 3);
                     }
-                    unsafemeshes = (rcPolyMeshDetail**)Module1.cry(num);
+                    unsafemeshes = (rcPolyMeshDetail**)NativeMethods.MallocNative(num);
                 }
                 i = 0;
                 if (0 < meshes.Length)
@@ -210,7 +210,7 @@ namespace Lorreria.RecastManaged.Recast
                 PolyMeshDetail result = new();
                 mesh = result;
                 bool ret = Module1.rcMergePolyMeshDetails(_context, unsafemeshes, meshes.Length, result.GetPointer());
-                Module1.etj(unsafemeshes);
+                NativeMethods.FreeNative(unsafemeshes);
                 return ret;
             }
         }

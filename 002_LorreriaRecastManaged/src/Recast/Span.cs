@@ -17,9 +17,9 @@ namespace Lorreria.RecastManaged.Recast {
             this._disposed = false;
         }
         private void Destroy() {
-            this.MCpp_Destructor();
+            this.ReleaseNative();
         }
-        private unsafe void MCpp_Destructor() {
+        private unsafe void ReleaseNative() {
             if (!this._disposed) {
                 // Non-owning wrappers never free the span or mark themselves disposed. For owned
                 // ones the pointer is nulled, so a repeat call does nothing.
@@ -71,9 +71,9 @@ namespace Lorreria.RecastManaged.Recast {
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
             if (disposing) {
-                this.MCpp_Destructor();
+                this.ReleaseNative();
             } else {
-                this.MCpp_Destructor();
+                this.ReleaseNative();
             }
         }
         public void Dispose() {
