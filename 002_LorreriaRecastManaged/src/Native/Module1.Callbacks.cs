@@ -5,6 +5,7 @@ using System.Security;
 using System.Diagnostics;
 using Lorreria.RecastManaged;
 using Lorreria.RecastManaged.Debug;
+using Lorreria.RecastManaged.Detour;
 using Lorreria.RecastManaged.Recast;
 using Lorreria.Tools.Math;
 
@@ -20,69 +21,37 @@ using Lorreria.Tools.Math;
         /// </summary>
         internal static unsafe Color DebugDrawToColor(DebugDrawManagedWrapper* dd, uint color)
         {
-            return Color.FromArgb((int)((byte)(color >> 24)), (int)((byte)color), (int)((byte)(color >> 8)), (int)((byte)(color >> 16)));
+            return Color.FromArgb((byte)(color >> 24), (byte)color, (byte)(color >> 8), (byte)(color >> 16));
         }
         
         internal static unsafe void DebugDrawSetDepthMask(DebugDrawManagedWrapper* dd, [MarshalAs(UnmanagedType.U1)] bool state)
         {
-            unsafe
-            {
-                // The wrapper keeps its IDebugDraw as a GCHandle value at offset 8.
-                // Converting a zero value throws InvalidOperationException, and a handle with no
-                // target makes the interface call throw.
-                IntPtr intPtr = *(IntPtr*)((byte*)dd + 8);
-                GCHandle gCHandle = (GCHandle)intPtr;
-                ((IDebugDraw)gCHandle.Target).SetDepthMask(state);
-            }
+            // The wrapper keeps its IDebugDraw as a GCHandle value in root.
+            // Converting a zero value throws InvalidOperationException, and a handle with no
+            // target makes the interface call throw.
+            ((IDebugDraw)((GCHandle)(*(IntPtr*)&dd->root)).Target).SetDepthMask(state);
         }
         
         internal static unsafe void DebugDrawBegin(DebugDrawManagedWrapper* dd, duDebugDrawPrimitives prim, float size)
         {
-            unsafe
-            {
-                IntPtr intPtr = *(IntPtr*)((byte*)dd + 8);
-                GCHandle gCHandle = (GCHandle)intPtr;
-                ((IDebugDraw)gCHandle.Target).Begin((DebugDrawPrimitives)prim, size);
-            }
+            ((IDebugDraw)((GCHandle)(*(IntPtr*)&dd->root)).Target).Begin((DebugDrawPrimitives)prim, size);
         }
         
         internal static unsafe void DebugDrawVertex(DebugDrawManagedWrapper* dd, float* pos, uint color)
         {
-            Color color2 = DebugDrawToColor(dd, color);
-            Vector3 point;
-            unsafe
-            {
-                // pos must point to at least three consecutive floats, read as x, y and z.
-                point = new Vector3(*pos, *(float*)((ulong)((void*)pos) + (ulong)sizeof(float)), *(float*)((ulong)((void*)pos) + (ulong)((long)sizeof(float) * 2L)));
-            }
-            unsafe
-            {
-                IntPtr intPtr2 = *(IntPtr*)((byte*)dd + 8);
-                GCHandle gCHandle2 = (GCHandle)intPtr2;
-                ((IDebugDraw)gCHandle2.Target).Vertex(point, color2);
-            }
+            // pos must point to at least three consecutive floats, read as x, y and z.
+            Vector3 point = new Vector3(pos[0], pos[1], pos[2]);
+            ((IDebugDraw)((GCHandle)(*(IntPtr*)&dd->root)).Target).Vertex(point, DebugDrawToColor(dd, color));
         }
         
         internal static unsafe void DebugDrawVertex(DebugDrawManagedWrapper* dd, float x, float y, float z, uint color)
         {
-            Color color2 = DebugDrawToColor(dd, color);
-            Vector3 point = new Vector3(x, y, z);
-            unsafe
-            {
-                IntPtr intPtr = *(IntPtr*)((byte*)dd + 8);
-                GCHandle gCHandle = (GCHandle)intPtr;
-                ((IDebugDraw)gCHandle.Target).Vertex(point, color2);
-            }
+            ((IDebugDraw)((GCHandle)(*(IntPtr*)&dd->root)).Target).Vertex(new Vector3(x, y, z), DebugDrawToColor(dd, color));
         }
         
         internal static unsafe void DebugDrawEnd(DebugDrawManagedWrapper* dd)
         {
-            unsafe
-            {
-                IntPtr intPtr = *(IntPtr*)((byte*)dd + 8);
-                GCHandle gCHandle = (GCHandle)intPtr;
-                ((IDebugDraw)gCHandle.Target).End();
-            }
+            ((IDebugDraw)((GCHandle)(*(IntPtr*)&dd->root)).Target).End();
         }
         
         /// <summary>
@@ -93,12 +62,8 @@ using Lorreria.Tools.Math;
         [SecuritySafeCritical()]
         internal static unsafe GcRoot* GcRootConstruct(GcRoot* root)
         {
-            unsafe
-            {
-                IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
-                *(IntPtr*)root = intPtr;
-                return root;
-            }
+            *(IntPtr*)root = (IntPtr)GCHandle.Alloc(null);
+            return root;
         }
         
         /// <summary>
@@ -109,13 +74,8 @@ using Lorreria.Tools.Math;
         [DebuggerStepThrough()]
         internal static unsafe void GcRootDestruct(GcRoot* root)
         {
-            unsafe
-            {
-                IntPtr intPtr = *(IntPtr*)root;
-                GCHandle gCHandle = (GCHandle)intPtr;
-                gCHandle.Free();
-                *(IntPtr*)root = IntPtr.Zero;
-            }
+            ((GCHandle)(*(IntPtr*)root)).Free();
+            *(IntPtr*)root = IntPtr.Zero;
         }
         
         /// <summary>
@@ -126,13 +86,9 @@ using Lorreria.Tools.Math;
         [DebuggerStepThrough()]
         internal static unsafe GcRoot* GcRootAssign(GcRoot* root, IDebugDraw t)
         {
-            unsafe
-            {
-                IntPtr intPtr = *(IntPtr*)root;
-                GCHandle gCHandle = (GCHandle)intPtr;
-                gCHandle.Target = t;
-                return root;
-            }
+            GCHandle handle = (GCHandle)(*(IntPtr*)root);
+            handle.Target = t;
+            return root;
         }
         
         /// <summary>
@@ -186,14 +142,8 @@ using Lorreria.Tools.Math;
         {
             if (userArg != null)
             {
-                Lorreria.RecastManaged.Detour.LoadTileDelegate target;
-                unsafe
-                {
-                    IntPtr intPtr = new IntPtr(userArg);
-                    GCHandle gCHandle = GCHandle.FromIntPtr(intPtr);
-                    target = (gCHandle.Target as Lorreria.RecastManaged.Detour.LoadTileDelegate);
-                }
-                if (target != null && !(target.GetType()!=typeof(Lorreria.RecastManaged.Detour.LoadTileDelegate)))
+                LoadTileDelegate target = GCHandle.FromIntPtr(new IntPtr(userArg)).Target as LoadTileDelegate;
+                if (target != null && target.GetType() == typeof(LoadTileDelegate))
                 {
                     return target.Invoke(x, y);
                 }
