@@ -40,13 +40,9 @@ namespace Lorreria.RecastManaged.Debug
             // The colour is packed with red in the lowest byte and alpha in the highest, the
             // reverse of Color.ToArgb for red and blue. For example, opaque red (A=255, R=255,
             // G=0, B=0) becomes 0xFF0000FF.
-            byte a = col.A;
-            byte b = col.B;
-            byte c = col.G;
-            byte d = col.R;
             // Shifting a byte promotes it to int, so alpha 255 shifted by 24 gives a negative int;
             // the uint cast keeps the same bit pattern.
-            unsafe { Module1.duDebugDrawNavMeshPoly((duDebugDraw*)dd.GetPointer(), mesh.GetPointer(), @ref.Id, (uint) ((a<<24 | b<<16) | c<<8 | d)); }
+            unsafe { Module1.duDebugDrawNavMeshPoly((duDebugDraw*)dd.GetPointer(), mesh.GetPointer(), @ref.Id, (uint)(col.A << 24 | col.B << 16 | col.G << 8 | col.R)); }
         }
     }
 }

@@ -27,8 +27,8 @@ namespace Lorreria.RecastManaged.Detour
 		
 		public Link ()
 		{
-			// This 12-byte native block belongs to this instance and is freed on disposal.
-			_l = (dtLink*)NativeMethods.MallocNative(12u);
+			// This native block belongs to this instance and is freed on disposal.
+			_l = (dtLink*)NativeMethods.MallocNative((uint)sizeof(dtLink));
 			_destructWithMe = true;
 			_disposed = false;
 		}
@@ -45,7 +45,7 @@ namespace Lorreria.RecastManaged.Detour
 			// twice.
 			if (!_disposed) {
 				if (_destructWithMe) {
-					NativeMethods.FreeNative((void*)_l);
+					NativeMethods.FreeNative(_l);
 					_l = null;
 					_disposed = true;
 				}
@@ -66,7 +66,7 @@ namespace Lorreria.RecastManaged.Detour
 		{
 			// Accessors dereference _l without checks, so they must not run after an owning
 			// instance is disposed, because _l is then null.
-			get { return new PolygonReference { Id = (uint)_l->@ref }; }
+			get { return new PolygonReference { Id = _l->@ref }; }
 		
 			set { _l->@ref = value.Id; }
 		}

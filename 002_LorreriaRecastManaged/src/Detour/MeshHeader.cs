@@ -1,5 +1,4 @@
 using System;
-using Lorreria.RecastManaged.Detour;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 

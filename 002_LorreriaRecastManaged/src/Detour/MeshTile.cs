@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
-using Lorreria.RecastManaged.Detour;
 
 namespace Lorreria.RecastManaged.Detour
 {
@@ -67,18 +66,8 @@ namespace Lorreria.RecastManaged.Detour
         {
             get
             {
-                dtMeshHeader* ptr;
-                MeshHeader header;
-                ptr = *(dtMeshHeader**)((IntPtr)_mt + 8);
-                if (ptr == null)
-                {
-                    header = null;
-                }
-                else
-                {
-                    header = new MeshHeader(ptr, false);
-                }
-                return header;
+                dtMeshHeader* ptr = *(dtMeshHeader**)((IntPtr)_mt + 8);
+                return ptr == null ? null : new MeshHeader(ptr, false);
             }
             // Stores only the pointer, so the MeshHeader must not free its block while the tile
             // uses it. Passing null throws.
@@ -137,10 +126,10 @@ namespace Lorreria.RecastManaged.Detour
         {
             // The returned NavMeshData does not own the bytes, so disposing it leaves the tile's
             // data in place.
-            get { NavMeshData data; dtMeshTile * t = _mt; data = new NavMeshData(*(Byte**)((IntPtr)t + 80), *(Int32*)((IntPtr)t + 88)); data.OwnsData = false; return data; }
-            // Hands the bytes to the tile. Flag bit 1 at offset 92 is set and the NavMeshData
+            get { NavMeshData data = new NavMeshData(*(Byte**)((IntPtr)_mt + 80), *(Int32*)((IntPtr)_mt + 88)); data.OwnsData = false; return data; }
+            // Hands the bytes to the tile. DT_TILE_FREE_DATA at offset 92 is set and the NavMeshData
             // gives up ownership, so the bytes must not be released from the managed side.
-            set { *(Byte**)((IntPtr)_mt + 80) = value.NavData; *(Int32*)((IntPtr)_mt + 88) = value.NavDataSize; IntPtr it = (IntPtr)_mt + 92; *(Int32*)it = *(Int32*)it | 1; value.OwnsData = false; }
+            set { *(Byte**)((IntPtr)_mt + 80) = value.NavData; *(Int32*)((IntPtr)_mt + 88) = value.NavDataSize; *(Int32*)((IntPtr)_mt + 92) |= (Int32)TileFlags.DT_TILE_FREE_DATA; value.OwnsData = false; }
         }
 
         public unsafe TileFlags Flags
@@ -157,21 +146,11 @@ namespace Lorreria.RecastManaged.Detour
         {
             get
             {
-                dtMeshTile* ptr;
-                MeshTile next;
-                ptr = *(dtMeshTile**)((IntPtr)_mt + 96);
-                if (ptr != null)
-                {
-                    next = new MeshTile(ptr, false);
-                }
-                else
-                {
-                    next = null;
-                }
-                return next;
+                dtMeshTile* ptr = *(dtMeshTile**)((IntPtr)_mt + 96);
+                return ptr != null ? new MeshTile(ptr, false) : null;
             }
             // Setting null clears the link.
-            set { dtMeshTile * mt; if (value != null) mt = value._mt; else mt = null; *(dtMeshTile**)((IntPtr)_mt + 96) = mt; }
+            set { *(dtMeshTile**)((IntPtr)_mt + 96) = value != null ? value._mt : null; }
         }
 
         [HandleProcessCorruptedStateExceptions]

@@ -31,26 +31,23 @@ namespace Lorreria.RecastManaged.Detour
         }
 
         /// <summary>
-        /// Passes flag 1 so the native mesh may take the buffer. Bit 30 of the status means
-        /// success, and only then does data give up ownership; on failure the NavMeshData still
-        /// owns the bytes.
+        /// Passes DT_TILE_FREE_DATA so the native mesh may take the buffer. Bit 30 of the status
+        /// means success, and only then does data give up ownership; on failure the NavMeshData
+        /// still owns the bytes.
         /// </summary>
         public unsafe Status Init(NavMeshData data)
         {
-            UInt32 status;
-            status = NativeMethods.InitNavMesh(_mesh, data.NavData, data.NavDataSize, 1);
-            if ((Byte)((status >> 30) & 1) != 0)
+            UInt32 status = NativeMethods.InitNavMesh(_mesh, data.NavData, data.NavDataSize, (Int32)TileFlags.DT_TILE_FREE_DATA);
+            if (((status >> 30) & 1) != 0)
             {
                 data.OwnsData = false;
             }
-            Status s = new Status(status);
-            return s;
+            return new Status(status);
         }
 
         public unsafe Status Init(NavMeshParams @params)
         {
-            Status s = new Status(NativeMethods.InitNavMesh(_mesh, @params.GetPointer()));
-            return s;
+            return new Status(NativeMethods.InitNavMesh(_mesh, @params.GetPointer()));
         }
 
         /// <summary>
@@ -58,8 +55,7 @@ namespace Lorreria.RecastManaged.Detour
         /// </summary>
         public unsafe Status RemoveTile(TileReference @ref)
         {
-            Status s = new Status(NativeMethods.RemoveTile(_mesh, @ref.Id, null, null));
-            return s;
+            return new Status(NativeMethods.RemoveTile(_mesh, @ref.Id, null, null));
         }
 
         /// <summary>
@@ -68,23 +64,12 @@ namespace Lorreria.RecastManaged.Detour
         public unsafe MeshTile GetTileAt(Int32 x, int y)
         {
             dtMeshTile * mt = NativeMethods.GetTileAt(_mesh, x, y);
-            MeshTile tile;
-            if (mt == null)
-            {
-                tile = null;
-            }
-            else
-            {
-                tile = new MeshTile(mt, false);
-            }
-            return tile;
+            return mt == null ? null : new MeshTile(mt, false);
         }
 
         public unsafe TileReference GetTileRefAt(Int32 x, int y)
         {
-            TileReference tr;
-            tr.Id = NativeMethods.GetTileRefAt(_mesh, x, y);
-            return tr;
+            return new TileReference(NativeMethods.GetTileRefAt(_mesh, x, y));
         }
 
         /// <summary>
@@ -94,9 +79,7 @@ namespace Lorreria.RecastManaged.Detour
         public unsafe TileReference GetTileRef(MeshTile tile)
         {
             UInt32 id;
-            dtNavMesh * nav;
             dtMeshTile * t = tile.GetPointer();
-            nav = _mesh;
             // A null tile pointer yields id 0, which means no tile.
             if (t == null)
             {
@@ -104,18 +87,16 @@ namespace Lorreria.RecastManaged.Detour
             }
             else
             {
-                UInt32 polyBits = (UInt32)(*(Int32*)((IntPtr)nav + 96));
-                dtMeshTile* tiles = *(dtMeshTile**)((IntPtr)nav + 80);
+                UInt32 polyBits = (UInt32)(*(Int32*)((IntPtr)_mesh + 96));
+                dtMeshTile* tiles = *(dtMeshTile**)((IntPtr)_mesh + 80);
                 // The slot index is the byte distance from the start of the tile array divided by
                 // the 104-byte stride.
                 UInt32 index = (UInt32)(((Byte*)t - (Byte*)tiles) / 104);
                 // Example with 16 polygon bits and 10 tile bits: index 3 and salt 2 give (3 << 16)
                 // | (2 << 26) = 134414336.
-                id = index << (Int32)polyBits | (UInt32)(*(Int32*)t) << *(Int32*)((IntPtr)nav + 92) + (Int32)polyBits;
+                id = index << (Int32)polyBits | (UInt32)(*(Int32*)t) << *(Int32*)((IntPtr)_mesh + 92) + (Int32)polyBits;
             }
-            TileReference tr;
-            tr.Id = id;
-            return tr;
+            return new TileReference(id);
         }
 
         public unsafe Int32 GetMaxTiles()
@@ -130,16 +111,7 @@ namespace Lorreria.RecastManaged.Detour
         public unsafe MeshTile GetTile(Int32 i)
         {
             dtMeshTile * mt = (dtMeshTile*)(*(Byte**)((IntPtr)_mesh + 80) + i * 104);
-            MeshTile tile;
-            if (mt == null)
-            {
-                tile = null;
-            }
-            else
-            {
-                tile = new MeshTile(mt, false);
-            }
-            return tile;
+            return mt == null ? null : new MeshTile(mt, false);
         }
 
         public unsafe void SetPolyFlags(PolygonReference @ref, UInt16 flags)
@@ -159,11 +131,8 @@ namespace Lorreria.RecastManaged.Detour
         /// </summary>
         public unsafe PolygonReference EncodePolyId(UInt32 salt, UInt32 it, UInt32 ip)
         {
-            dtNavMesh * nav = _mesh;
-            UInt32 polyBits = (UInt32)(*(Int32*)((IntPtr)nav + 96));
-            PolygonReference pr;
-            pr.Id = salt << *(Int32*)((IntPtr)nav + 92) + (Int32)polyBits | it << (Int32)polyBits | ip;
-            return pr;
+            UInt32 polyBits = (UInt32)(*(Int32*)((IntPtr)_mesh + 96));
+            return new PolygonReference(salt << *(Int32*)((IntPtr)_mesh + 92) + (Int32)polyBits | it << (Int32)polyBits | ip);
         }
 
         /// <summary>
@@ -172,31 +141,24 @@ namespace Lorreria.RecastManaged.Detour
         /// </summary>
         public unsafe void DecodePolyId(PolygonReference @ref, out UInt32 salt, out UInt32 it, out UInt32 ip)
         {
-            UInt32 tile_bits;
-            dtNavMesh * nav;
             UInt32 id = @ref.Id;
-            nav = _mesh;
-            UInt32 poly_bits = (UInt32)(*(Int32*)((IntPtr)nav + 96));
-            UInt32 poly_mask;
-            UInt32 tile_mask;
-            poly_mask = (1u << (Int32)poly_bits) - 1u;
-            tile_bits = (UInt32)(*(Int32*)((IntPtr)nav + 92));
-            tile_mask = (1u << (Int32)tile_bits) - 1u;
-            salt = id >> (Int32)(tile_bits + poly_bits) & (1u << *(Int32*)((IntPtr)nav + 88)) - 1u;
+            UInt32 poly_bits = (UInt32)(*(Int32*)((IntPtr)_mesh + 96));
+            UInt32 poly_mask = (1u << (Int32)poly_bits) - 1u;
+            UInt32 tile_bits = (UInt32)(*(Int32*)((IntPtr)_mesh + 92));
+            UInt32 tile_mask = (1u << (Int32)tile_bits) - 1u;
+            salt = id >> (Int32)(tile_bits + poly_bits) & (1u << *(Int32*)((IntPtr)_mesh + 88)) - 1u;
             it = id >> (Int32)poly_bits & tile_mask;
             ip = poly_mask & id;
         }
 
         public unsafe UInt32 DecodePolyIdSalt(PolygonReference @ref)
         {
-            dtNavMesh * nav = _mesh;
-            return @ref.Id >> *(Int32*)((IntPtr)nav + 96) + *(Int32*)((IntPtr)nav + 92) & (1u << *(Int32*)((IntPtr)nav + 88)) - 1u;
+            return @ref.Id >> *(Int32*)((IntPtr)_mesh + 96) + *(Int32*)((IntPtr)_mesh + 92) & (1u << *(Int32*)((IntPtr)_mesh + 88)) - 1u;
         }
 
         public unsafe UInt32 DecodePolyIdTile(PolygonReference @ref)
         {
-            dtNavMesh * nav = _mesh;
-            return @ref.Id >> *(Int32*)((IntPtr)nav + 96) & (1u << *(Int32*)((IntPtr)nav + 92)) - 1u;
+            return @ref.Id >> *(Int32*)((IntPtr)_mesh + 96) & (1u << *(Int32*)((IntPtr)_mesh + 92)) - 1u;
         }
 
         public unsafe UInt32 DecodePolyIdPoly(PolygonReference @ref)
@@ -215,11 +177,10 @@ namespace Lorreria.RecastManaged.Detour
                 return null;
             }
             List<MeshTile> tiles = new List<MeshTile>();
-            dtNavMesh* nav = _mesh;
             // The loop bound is the same value GetMaxTiles returns.
-            for (Int32 i = 0; i < *(Int32*)((IntPtr)nav + 48); i++)
+            for (Int32 i = 0; i < *(Int32*)((IntPtr)_mesh + 48); i++)
             {
-                dtMeshTile* tile = (dtMeshTile*)(*(Byte**)((IntPtr)nav + 80) + i * 104);
+                dtMeshTile* tile = (dtMeshTile*)(*(Byte**)((IntPtr)_mesh + 80) + i * 104);
                 if (tile != null && *(IntPtr*)((IntPtr)tile + 8) != IntPtr.Zero)
                 {
                     tiles.Add(new MeshTile(tile, false));

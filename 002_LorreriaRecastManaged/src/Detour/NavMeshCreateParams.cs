@@ -200,13 +200,13 @@ namespace Lorreria.RecastManaged.Detour
             // The getter reads 12 bytes as a Vector3, which assumes X, Y and Z are three
             // consecutive floats. The setter writes them one at a time in that same order.
             get { return *(Vector3*)((IntPtr)_params + 156); }
-            set { dtNavMeshCreateParams * nav = _params; *(Single*)((IntPtr)nav + 156) = value.X; *(Single*)((IntPtr)nav + 160) = value.Y; *(Single*)((IntPtr)nav + 164) = value.Z; }
+            set { *(Single*)((IntPtr)_params + 156) = value.X; *(Single*)((IntPtr)_params + 160) = value.Y; *(Single*)((IntPtr)_params + 164) = value.Z; }
         }
 
         public unsafe Vector3 BMax
         {
             get { return *(Vector3*)((IntPtr)_params + 168); }
-            set { dtNavMeshCreateParams * nav = _params; *(Single*)((IntPtr)nav + 168) = value.X; *(Single*)((IntPtr)nav + 172) = value.Y; *(Single*)((IntPtr)nav + 176) = value.Z; }
+            set { *(Single*)((IntPtr)_params + 168) = value.X; *(Single*)((IntPtr)_params + 172) = value.Y; *(Single*)((IntPtr)_params + 176) = value.Z; }
         }
 
         public unsafe Single WalkableHeight

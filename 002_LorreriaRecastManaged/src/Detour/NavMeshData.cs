@@ -26,10 +26,8 @@ namespace Lorreria.RecastManaged.Detour
         public NavMeshData(byte[] navData, int startIndex, int length)
         {
             NavDataSize = length;
-            var mem = NativeMethods.MallocNative((uint)length);
-            NavData = (byte*)mem;
-            IntPtr ip = new IntPtr(mem);
-            Marshal.Copy(navData, startIndex, ip, length);
+            NavData = (byte*)NativeMethods.MallocNative((uint)length);
+            Marshal.Copy(navData, startIndex, (IntPtr)NavData, length);
             _disposed = false;
             OwnsData = true;
         }
@@ -58,19 +56,17 @@ namespace Lorreria.RecastManaged.Detour
             // ownership, nothing happens.
             if (disposing) {
                 if (!_disposed) {
-                    byte* b = NavData;
-                    if (b != (byte*)0 && OwnsData) {
+                    if (NavData != null && OwnsData) {
                         NativeMethods.FreeNative(NavData);
-                        NavData = (byte*)0;
+                        NavData = null;
                         _disposed = true;
                     }
                 }
             } else {
                 if (!_disposed) {
-                    byte* b = NavData;
-                    if (b != (byte*)0 && OwnsData) {
+                    if (NavData != null && OwnsData) {
                         NativeMethods.FreeNative(NavData);
-                        NavData = (byte*)0;
+                        NavData = null;
                         _disposed = true;
                     }
                 }
@@ -82,15 +78,13 @@ namespace Lorreria.RecastManaged.Detour
         /// </summary>
         public void GetNavData(byte[] buffer, int start)
         {
-            IntPtr ip = new IntPtr(NavData);
-            Marshal.Copy(ip, buffer, start, NavDataSize);
+            Marshal.Copy((IntPtr)NavData, buffer, start, NavDataSize);
         }
 
         public byte[] GetNavData()
         {
             var ms = new byte[NavDataSize];
-            IntPtr ip = new IntPtr(NavData);
-            Marshal.Copy(ip, ms, 0, NavDataSize);
+            Marshal.Copy((IntPtr)NavData, ms, 0, NavDataSize);
             return ms;
         }
 

@@ -28,14 +28,14 @@ namespace Lorreria.RecastManaged.Detour
         /// </summary>
         public unsafe NavMeshParams([MarshalAs(UnmanagedType.U1)] bool destructWithMe)
         {
-            _nmp = (dtNavMeshParams*)NativeMethods.Allocate(28);
+            _nmp = (dtNavMeshParams*)NativeMethods.Allocate((uint)sizeof(dtNavMeshParams));
             _destructWithMe = destructWithMe;
             _disposed = false;
         }
 
         public unsafe NavMeshParams()
         {
-            _nmp = (dtNavMeshParams*)NativeMethods.Allocate(28);
+            _nmp = (dtNavMeshParams*)NativeMethods.Allocate((uint)sizeof(dtNavMeshParams));
             _destructWithMe = true;
             _disposed = false;
         }
@@ -90,7 +90,7 @@ namespace Lorreria.RecastManaged.Detour
         public unsafe Vector3 Origin
         {
             get { return *(Vector3*)_nmp; }
-            set { dtNavMeshParams * nav = _nmp; *(Single*)nav = value.X; *(Single*)((IntPtr)nav + 4) = value.Y; *(Single*)((IntPtr)nav + 8) = value.Z; }
+            set { *(Single*)_nmp = value.X; *(Single*)((IntPtr)_nmp + 4) = value.Y; *(Single*)((IntPtr)_nmp + 8) = value.Z; }
         }
 
         [HandleProcessCorruptedStateExceptions]

@@ -39,14 +39,12 @@ namespace Lorreria.RecastManaged.Detour
 
         public unsafe Status Init(NavMesh mesh, Int32 maxNodes)
         {
-            Status s = new Status(NativeMethods.InitNavMeshQuery(_query, mesh.GetPointer(), maxNodes));
-            return s;
+            return new Status(NativeMethods.InitNavMeshQuery(_query, mesh.GetPointer(), maxNodes));
         }
 
         public unsafe Status UpdateSlicedFindPath(Int32 maxIter)
         {
-            Status s = new Status(NativeMethods.UpdateSlicedFindPath(_query, maxIter));
-            return s;
+            return new Status(NativeMethods.UpdateSlicedFindPath(_query, maxIter));
         }
 
         /// <summary>
@@ -56,34 +54,23 @@ namespace Lorreria.RecastManaged.Detour
         public unsafe void SetTileLoaderFunction(LoadTileDelegate del)
         {
             _tileLoaderDel = del;
-            dtNavMeshQuery* query;
-            dtNavMeshQuery* nav;
             void* ud = *(void**)_query;
-            void* p_ud;
-            IntPtr intPtr;
-            IntPtr handle;
             // A non-null value here is treated as a GCHandle, so it must come from this method.
             if (ud != null)
             {
-                intPtr = new IntPtr(ud);
-                GCHandle previous = GCHandle.FromIntPtr(intPtr);
-                previous.Free();
+                GCHandle.FromIntPtr(new IntPtr(ud)).Free();
             }
             if (del == null)
             {
-                nav = _query;
-                *(IntPtr*)((IntPtr)nav + 8) = IntPtr.Zero;
-                *(IntPtr*)nav = IntPtr.Zero;
+                *(IntPtr*)((IntPtr)_query + 8) = IntPtr.Zero;
+                *(IntPtr*)_query = IntPtr.Zero;
             }
             else
             {
                 // A normal handle keeps the delegate from being collected. Native code receives
                 // only the handle as user data.
-                handle = GCHandle.ToIntPtr(GCHandle.Alloc(_tileLoaderDel));
-                p_ud = handle.ToPointer();
-                query = _query;
-                *(void**)((IntPtr)query + 8) = NativeMethods.TileLoaderCallback;
-                *(void**)query = p_ud;
+                *(void**)((IntPtr)_query + 8) = NativeMethods.TileLoaderCallback;
+                *(void**)_query = GCHandle.ToIntPtr(GCHandle.Alloc(_tileLoaderDel)).ToPointer();
             }
         }
 

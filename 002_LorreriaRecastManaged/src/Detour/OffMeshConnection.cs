@@ -118,13 +118,13 @@ namespace Lorreria.RecastManaged.Detour
             if (disposing) {
                 if (!_disposed && _destructWithMe) {
                     NativeMethods.FreeNative(_con);
-                    _con = (dtOffMeshConnection*)0;
+                    _con = null;
                     _disposed = true;
                 }
             } else {
                 if (!_disposed && _destructWithMe) {
                     NativeMethods.FreeNative(_con);
-                    _con = (dtOffMeshConnection*)0;
+                    _con = null;
                     _disposed = true;
                 }
             }

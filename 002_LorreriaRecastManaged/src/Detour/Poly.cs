@@ -27,7 +27,7 @@ namespace Lorreria.RecastManaged.Detour
 
         public unsafe Poly()
         {
-            _p = (dtPoly*)NativeMethods.Allocate(32);
+            _p = (dtPoly*)NativeMethods.Allocate((uint)sizeof(dtPoly));
             _destructWithMe = true;
             _disposed = false;
         }
@@ -128,7 +128,7 @@ namespace Lorreria.RecastManaged.Detour
             get { return (Byte)(*(Byte*)((IntPtr)_p + 31) & 63); }
             // Masked merge that replaces only the low six bits and keeps the type bits. Higher
             // value bits are dropped, so area 70 is stored as 6.
-            set { dtPoly* nav = _p; *(SByte*)((IntPtr)nav + 31) = (SByte)(((*(Byte*)((IntPtr)nav + 31) ^ value) & 63 ^ *(Byte*)((IntPtr)nav + 31))); }
+            set { *(SByte*)((IntPtr)_p + 31) = (SByte)((*(Byte*)((IntPtr)_p + 31) ^ value) & 63 ^ *(Byte*)((IntPtr)_p + 31)); }
         }
 
         public unsafe Byte Type
@@ -136,7 +136,7 @@ namespace Lorreria.RecastManaged.Detour
             get { return (Byte)((UInt32)(*(Byte*)((IntPtr)_p + 31)) >> 6); }
             // Keeps the area bits and shifts value up by six. Only 0 to 3 fit, because the byte
             // cast cuts off higher bits, so 5 is stored as type 1.
-            set { dtPoly* nav = _p; *(SByte*)((IntPtr)nav + 31) = (SByte)(*(Byte*)((IntPtr)nav + 31) & 63 | value << 6); }
+            set { *(SByte*)((IntPtr)_p + 31) = (SByte)(*(Byte*)((IntPtr)_p + 31) & 63 | value << 6); }
         }
 
         [HandleProcessCorruptedStateExceptions]

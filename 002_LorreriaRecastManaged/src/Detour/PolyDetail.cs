@@ -23,7 +23,7 @@ namespace Lorreria.RecastManaged.Detour
 
         public unsafe PolyDetail()
         {
-            _pd = (dtPolyDetail*)NativeMethods.Allocate(12);
+            _pd = (dtPolyDetail*)NativeMethods.Allocate((uint)sizeof(dtPolyDetail));
             _destructWithMe = true;
             _disposed = false;
         }
@@ -51,9 +51,9 @@ namespace Lorreria.RecastManaged.Detour
 
         public unsafe UInt16 VertCount
         {
-            get { return (UInt16)(*(Byte*)((IntPtr)_pd + 8)); }
+            get { return *(Byte*)((IntPtr)_pd + 8); }
             // Stored in a single byte, so counts above 255 keep only their low eight bits.
-            set { *(SByte*)((IntPtr)_pd + 8) = (SByte)(value); }
+            set { *(SByte*)((IntPtr)_pd + 8) = (SByte)value; }
         }
 
         public unsafe UInt32 TriBase
@@ -64,8 +64,8 @@ namespace Lorreria.RecastManaged.Detour
 
         public unsafe UInt16 TriCount
         {
-            get { return (UInt16)(*(Byte*)((IntPtr)_pd + 9)); }
-            set { *(SByte*)((IntPtr)_pd + 9) = (SByte)(value); }
+            get { return *(Byte*)((IntPtr)_pd + 9); }
+            set { *(SByte*)((IntPtr)_pd + 9) = (SByte)value; }
         }
 
         [HandleProcessCorruptedStateExceptions]

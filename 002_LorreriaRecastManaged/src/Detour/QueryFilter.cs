@@ -26,17 +26,17 @@ namespace Lorreria.RecastManaged.Detour
         {
             _filter = (dtQueryFilter*)NativeMethods.MallocNative((uint)sizeof(dtQueryFilter));
             // If the allocation fails, the pointer stays null and nothing is initialised.
-            if (_filter != (dtQueryFilter*)0) {
+            if (_filter != null) {
 
-                (*_filter).includeFlags = ushort.MaxValue;
-                (*_filter).excludeFlags = 0;
+                _filter->includeFlags = ushort.MaxValue;
+                _filter->excludeFlags = 0;
 
                 // Only area ids 0 to 63 receive a cost here, each starting at 1.
                 for (int i = 0; i < 64; i++)
                     _filter->_areaCost[i] = 1.0f;
 
-                (*_filter).includeFlags = includeFlags;
-                (*_filter).excludeFlags = excludeFlags;
+                _filter->includeFlags = includeFlags;
+                _filter->excludeFlags = excludeFlags;
 
             }
         }
@@ -52,10 +52,10 @@ namespace Lorreria.RecastManaged.Detour
         protected QueryFilter(uint size)
         {
             _filter = (dtQueryFilter*)NativeMethods.MallocNative(size);
-            if (_filter != (dtQueryFilter*)0) {
+            if (_filter != null) {
 
-                (*_filter).includeFlags = ushort.MaxValue;
-                (*_filter).excludeFlags = 0;
+                _filter->includeFlags = ushort.MaxValue;
+                _filter->excludeFlags = 0;
 
                 for (int i = 0; i < 64; i++)
                     _filter->_areaCost[i] = 1.0f;
@@ -119,12 +119,12 @@ namespace Lorreria.RecastManaged.Detour
             if (disposing) {
                 if (!_disposed) {
                     NativeMethods.FreeNative(_filter);
-                    _filter = (dtQueryFilter*)0;
+                    _filter = null;
                 }
             } else {
                 if (!_disposed) {
                     NativeMethods.FreeNative(_filter);
-                    _filter = (dtQueryFilter*)0;
+                    _filter = null;
                 }
             }
         }

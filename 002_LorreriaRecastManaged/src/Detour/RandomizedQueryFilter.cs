@@ -23,19 +23,19 @@ namespace Lorreria.RecastManaged.Detour
 
 		public void Clear()
 		{
-			RandomizedDtQueryFilterWrapper.rcqfClear((RandomizedDtQueryFilter*)GetPointer());
+			RandomizedDtQueryFilterWrapper.rcqfClear(GetNative());
 		}
 
 		public float MinRandomizationFactor
 		{
-			get { return RandomizedDtQueryFilterWrapper.rcqfGetMinRandomizationFactor((RandomizedDtQueryFilter*)GetPointer()); }
-			set { RandomizedDtQueryFilterWrapper.rcqfSetMinRandomizationFactor((RandomizedDtQueryFilter*)GetPointer(), value); }
+			get { return RandomizedDtQueryFilterWrapper.rcqfGetMinRandomizationFactor(GetNative()); }
+			set { RandomizedDtQueryFilterWrapper.rcqfSetMinRandomizationFactor(GetNative(), value); }
 		}
 
 		public float MaxRandomizationFactor
 		{
-			get { return RandomizedDtQueryFilterWrapper.rcqfGetMaxRandomizationFactor((RandomizedDtQueryFilter*)GetPointer()); }
-			set { RandomizedDtQueryFilterWrapper.rcqfSetMaxRandomizationFactor((RandomizedDtQueryFilter*)GetPointer(), value); }
+			get { return RandomizedDtQueryFilterWrapper.rcqfGetMaxRandomizationFactor(GetNative()); }
+			set { RandomizedDtQueryFilterWrapper.rcqfSetMaxRandomizationFactor(GetNative(), value); }
 		}
 
 		/// <summary>
@@ -43,7 +43,7 @@ namespace Lorreria.RecastManaged.Detour
 		/// </summary>
 		public void SetRandomizationFactors(float minCost, float maxCost)
 		{
-			RandomizedDtQueryFilterWrapper.rcqfSetRandomizationFactors((RandomizedDtQueryFilter*)GetPointer(), minCost, maxCost);
+			RandomizedDtQueryFilterWrapper.rcqfSetRandomizationFactors(GetNative(), minCost, maxCost);
 		}
 	}
 }

@@ -43,24 +43,24 @@ namespace Lorreria.RecastManaged.Detour
         public bool Failed
         {
             [return: MarshalAs(UnmanagedType.U1)]
-            get => ((Id >> 31)) != 0;
+            get => (Id >> 31) != 0;
         }
 
         public bool Succeeded
         {
             [return: MarshalAs(UnmanagedType.U1)]
-            get => ((Id >> 30 & 1)) != 0;
+            get => (Id >> 30 & 1) != 0;
         }
 
         public bool InProgress
         {
             [return: MarshalAs(UnmanagedType.U1)]
-            get => ((Id >> 29 & 1)) != 0;
+            get => (Id >> 29 & 1) != 0;
         }
 
         public StatusDetailFlag Flags => (StatusDetailFlag)Id;
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public bool HasFlag(StatusDetailFlag flag) => ((Id & (uint)flag) != 0) ? true : false;
+        public bool HasFlag(StatusDetailFlag flag) => (Id & (uint)flag) != 0;
     }
 }
