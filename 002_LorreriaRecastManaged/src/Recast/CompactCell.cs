@@ -21,7 +21,7 @@ namespace Lorreria.RecastManaged.Recast {
         private unsafe void ReleaseNative() {
             if (!this._disposed) {
                 if (this._destructWithMe) {
-                    RecastHelper.operator_Delete((void*)this._cell);
+                    RecastHelper.operator_Delete(this._cell);
                     this._cell = null;
                     this._disposed = true;
                 }
@@ -34,20 +34,18 @@ namespace Lorreria.RecastManaged.Recast {
             get {
                 // Index is the low 24 bits of the word at offset 0. Values above 16777215 are cut
                 // to those bits, and Count in the top byte is preserved.
-                int num = *(int*)this._cell;
-                return (uint)(num & 16777215);
+                return (uint)(*(int*)this._cell & 16777215);
             }
             set {
-                Recast.rcCompactCell* ptr = this._cell;
-                *(int*)ptr = *(int*)ptr ^ (*(int*)ptr ^ unchecked((int)value)) & 16777215;
+                int* word = (int*)this._cell;
+                *word = *word ^ (*word ^ unchecked((int)value)) & 16777215;
             }
         }
         public unsafe uint Count {
             get {
                 // Count is byte 3, the top byte of the Index word, so it ranges 0-255. Setting 256
                 // stores 0.
-                byte num = *(byte*)((byte*)this._cell + 3);
-                return unchecked((uint)num);
+                return *((byte*)this._cell + 3);
             }
             set {
                 *(sbyte*)((byte*)this._cell + 3) = unchecked((sbyte)value);

@@ -52,16 +52,16 @@ namespace Lorreria.RecastManaged.Recast
         public Vector3 BMin {
             // The bounds are stored as three separate floats, so the vector is assembled field by
             // field.
-            get { var p = _chf; return new Vector3(p->BMin_x, p->BMin_y, p->BMin_z); }
-            set { var p = _chf; p->BMin_x = value.X; p->BMin_y = value.Y; p->BMin_z = value.Z; }
+            get { return new Vector3(_chf->BMin_x, _chf->BMin_y, _chf->BMin_z); }
+            set { _chf->BMin_x = value.X; _chf->BMin_y = value.Y; _chf->BMin_z = value.Z; }
         }
 
         /// <summary>
         /// Gets or sets the maximum coordinates of the grid's measures.
         /// </summary>
         public Vector3 BMax {
-            get { var p = _chf; return new Vector3(p->BMax_x, p->BMax_y, p->BMax_z); }
-            set { var p = _chf; p->BMax_x = value.X; p->BMax_y = value.Y; p->BMax_z = value.Z; }
+            get { return new Vector3(_chf->BMax_x, _chf->BMax_y, _chf->BMax_z); }
+            set { _chf->BMax_x = value.X; _chf->BMax_y = value.Y; _chf->BMax_z = value.Z; }
         }
 
         /// <summary>
@@ -187,13 +187,13 @@ namespace Lorreria.RecastManaged.Recast
             if (disposing) {
                 if (!_disposed && _destructWithMe) {
                     NativeMethods.rcFreeCompactHeightfield(_chf);
-                    _chf = (rcCompactHeightfield*)0;
+                    _chf = null;
                     _disposed = true;
                 }
             } else {
                 if (!_disposed && _destructWithMe) {
                     NativeMethods.rcFreeCompactHeightfield(_chf);
-                    _chf = (rcCompactHeightfield*)0;
+                    _chf = null;
                     _disposed = true;
                 }
             }

@@ -21,7 +21,7 @@ namespace Lorreria.RecastManaged.Recast {
         private unsafe void ReleaseNative() {
             if (!this._disposed) {
                 if (this._destructWithMe) {
-                    RecastHelper.operator_Delete((void*)this._span);
+                    RecastHelper.operator_Delete(this._span);
                     this._span = null;
                     this._disposed = true;
                 }
@@ -32,8 +32,7 @@ namespace Lorreria.RecastManaged.Recast {
         }
         public unsafe ushort Y {
             get {
-                ushort num = *(ushort*)this._span;
-                return unchecked((ushort)num);
+                return *(ushort*)this._span;
             }
             set {
                 *(short*)this._span = unchecked((short)value);
@@ -42,8 +41,7 @@ namespace Lorreria.RecastManaged.Recast {
         public unsafe ushort Reg {
             get {
                 // Reg is the 16-bit value at offset 2. Y is the one at offset 0.
-                ushort num = *(ushort*)((byte*)this._span + 2);
-                return unchecked((ushort)num);
+                return *(ushort*)((byte*)this._span + 2);
             }
             set {
                 *(short*)((byte*)this._span + 2) = unchecked((short)value);
@@ -53,20 +51,18 @@ namespace Lorreria.RecastManaged.Recast {
             get {
                 // Connections are the low 24 bits of the 32-bit word at offset 4. The setter keeps
                 // the top byte, which is Height.
-                int num = *(int*)((byte*)this._span + 4);
-                return (uint)(num & 16777215);
+                return (uint)(*(int*)((byte*)this._span + 4) & 16777215);
             }
             set {
-                Recast.rcCompactSpan* ptr = (Recast.rcCompactSpan*)((byte*)this._span + 4);
-                *(int*)ptr = *(int*)ptr ^ (*(int*)ptr ^ unchecked((int)value)) & 16777215;
+                int* word = (int*)((byte*)this._span + 4);
+                *word = *word ^ (*word ^ unchecked((int)value)) & 16777215;
             }
         }
         public unsafe uint Height {
             get {
                 // Height is byte 7, the top byte of that same word on a little-endian layout.
                 // Setting 300 stores 44.
-                byte num = *(byte*)((byte*)this._span + 7);
-                return unchecked((uint)num);
+                return *((byte*)this._span + 7);
             }
             set {
                 *(sbyte*)((byte*)this._span + 7) = unchecked((sbyte)value);

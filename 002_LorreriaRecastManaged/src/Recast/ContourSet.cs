@@ -77,13 +77,13 @@ namespace Lorreria.RecastManaged.Recast
             if (disposing) {
                 if (!_disposed && _destructWithMe) {
                     NativeMethods.rcFreeContourSet(_cset);
-                    _cset = (rcContourSet*)0;
+                    _cset = null;
                     _disposed = true;
                 }
             } else {
                 if (!_disposed && _destructWithMe) {
                     NativeMethods.rcFreeContourSet(_cset);
-                    _cset = (rcContourSet*)0;
+                    _cset = null;
                     _disposed = true;
                 }
             }

@@ -35,18 +35,15 @@ namespace Lorreria.RecastManaged.Recast {
             get {
                 // Field layout: width at 0, height at 4, bounds min at 8-16, bounds max at 20-28,
                 // cell size at 32, cell height at 36.
-                int width = *(int*)this._hf;
-                return unchecked((int)width);
+                return *(int*)this._hf;
             }
             set {
-                Recast.rcHeightfield* ptr = this._hf;
-                *(int*)ptr = value;
+                *(int*)this._hf = value;
             }
         }
         public unsafe int Height {
             get {
-                int height = *(int*)((byte*)this._hf + 4);
-                return unchecked((int)height);
+                return *(int*)((byte*)this._hf + 4);
             }
             set {
                 *(int*)((byte*)this._hf + 4) = value;
@@ -57,35 +54,31 @@ namespace Lorreria.RecastManaged.Recast {
                 // Returns a copy, so changing its elements does not touch native memory. Assign a
                 // whole array to change the bounds.
                 float[] array = new float[3];
-                Recast.rcHeightfield* ptr = this._hf;
-                array[0] = *(float*)((byte*)ptr + 8);
-                array[1] = *(float*)((byte*)ptr + 12);
-                array[2] = *(float*)((byte*)ptr + 16);
+                array[0] = *(float*)((byte*)this._hf + 8);
+                array[1] = *(float*)((byte*)this._hf + 12);
+                array[2] = *(float*)((byte*)this._hf + 16);
                 return array;
             }
             set {
                 // The array needs at least three elements, and any extra elements are ignored.
-                Recast.rcHeightfield* ptr = this._hf;
-                *(float*)((byte*)ptr + 8) = value[0];
-                *(float*)((byte*)ptr + 12) = value[1];
-                *(float*)((byte*)ptr + 16) = value[2];
+                *(float*)((byte*)this._hf + 8) = value[0];
+                *(float*)((byte*)this._hf + 12) = value[1];
+                *(float*)((byte*)this._hf + 16) = value[2];
             }
         }
         public unsafe float[] BoundsMax {
             get {
                 float[] array = new float[3];
                 // Same copy-and-assign rule as BoundsMin.
-                Recast.rcHeightfield* ptr = this._hf;
-                array[0] = *(float*)((byte*)ptr + 20);
-                array[1] = *(float*)((byte*)ptr + 24);
-                array[2] = *(float*)((byte*)ptr + 28);
+                array[0] = *(float*)((byte*)this._hf + 20);
+                array[1] = *(float*)((byte*)this._hf + 24);
+                array[2] = *(float*)((byte*)this._hf + 28);
                 return array;
             }
             set {
-                Recast.rcHeightfield* ptr = this._hf;
-                *(float*)((byte*)ptr + 20) = value[0];
-                *(float*)((byte*)ptr + 24) = value[1];
-                *(float*)((byte*)ptr + 28) = value[2];
+                *(float*)((byte*)this._hf + 20) = value[0];
+                *(float*)((byte*)this._hf + 24) = value[1];
+                *(float*)((byte*)this._hf + 28) = value[2];
             }
         }
         public unsafe float CellSize {

@@ -138,7 +138,7 @@ namespace Lorreria.RecastManaged.Recast
         public Vector3 BMin {
             get { return *(Vector3*)&_mesh->bmin_x; }
             // The setter writes field by field.
-            set { var p = _mesh; p->bmin_x = value.X; p->bmin_y = value.Y; p->bmin_z = value.Z; }
+            set { _mesh->bmin_x = value.X; _mesh->bmin_y = value.Y; _mesh->bmin_z = value.Z; }
         }
 
         /// <summary>
@@ -146,7 +146,7 @@ namespace Lorreria.RecastManaged.Recast
         /// </summary>
         public Vector3 BMax {
             get { return *(Vector3*)&_mesh->bmax_x; }
-            set { var p = _mesh; p->bmax_x = value.X; p->bmax_y = value.Y; p->bmax_z = value.Z; }
+            set { _mesh->bmax_x = value.X; _mesh->bmax_y = value.Y; _mesh->bmax_z = value.Z; }
         }
 
         #region Dispose
@@ -158,13 +158,13 @@ namespace Lorreria.RecastManaged.Recast
             if (disposing) {
                 if (!_disposed && _destructWithMe) {
                     NativeMethods.rcFreePolyMesh(_mesh);
-                    _mesh = (rcPolyMesh*)0;
+                    _mesh = null;
                     _disposed = true;
                 }
             } else {
                 if (!_disposed && _destructWithMe) {
                     NativeMethods.rcFreePolyMesh(_mesh);
-                    _mesh = (rcPolyMesh*)0;
+                    _mesh = null;
                     _disposed = true;
                 }
             }

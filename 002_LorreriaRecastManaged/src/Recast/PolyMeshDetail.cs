@@ -105,13 +105,13 @@ namespace Lorreria.RecastManaged.Recast
             if (disposing) {
                 if (!_disposed && _destructWithMe) {
                     NativeMethods.rcFreePolyMeshDetail(_mesh);
-                    _mesh = (rcPolyMeshDetail*)0;
+                    _mesh = null;
                     _disposed = true;
                 }
             } else {
                 if (!_disposed && _destructWithMe) {
                     NativeMethods.rcFreePolyMeshDetail(_mesh);
-                    _mesh = (rcPolyMeshDetail*)0;
+                    _mesh = null;
                     _disposed = true;
                 }
             }

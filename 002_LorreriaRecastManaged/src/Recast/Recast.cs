@@ -137,7 +137,7 @@ namespace Lorreria.RecastManaged.Recast
                     else
                     {
                         // Eight bytes per pointer slot, so 3 meshes request 24 bytes.
-                        num = (uint)((int)(uint)meshes.Length << 3);
+                        num = (uint)meshes.Length << 3;
                     }
                     unsafemeshes = (rcPolyMesh**)NativeMethods.MallocNative(num);
                 }
@@ -193,7 +193,7 @@ namespace Lorreria.RecastManaged.Recast
                     }
                     else
                     {
-                        num = (uint)((int)(uint)meshes.Length << 3);
+                        num = (uint)meshes.Length << 3;
                     }
                     unsafemeshes = (rcPolyMeshDetail**)NativeMethods.MallocNative(num);
                 }

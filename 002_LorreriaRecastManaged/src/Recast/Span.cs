@@ -24,7 +24,7 @@ namespace Lorreria.RecastManaged.Recast {
                 // Non-owning wrappers never free the span or mark themselves disposed. For owned
                 // ones the pointer is nulled, so a repeat call does nothing.
                 if (this._destructWithMe) {
-                    RecastHelper.operator_Delete((void*)this._s);
+                    RecastHelper.operator_Delete(this._s);
                     this._s = null;
                     this._disposed = true;
                 }
@@ -34,32 +34,29 @@ namespace Lorreria.RecastManaged.Recast {
             get {
                 // Bits 0-12 of the first word hold the minimum, so values above 8191 are cut to
                 // those bits by the setter.
-                int num = *(int*)this._s;
-                return (uint)(num & 8191);
+                return (uint)(*(int*)this._s & 8191);
             }
             set {
-                Recast.rcSpan* ptr = this._s;
-                *(int*)ptr = *(int*)ptr ^ (*(int*)ptr ^ unchecked((int)value)) & 8191;
+                int* word = (int*)this._s;
+                *word = *word ^ (*word ^ unchecked((int)value)) & 8191;
             }
         }
         public unsafe uint HeightMax {
             get {
-                int num = *(int*)this._s;
                 // Bits 13-25 hold the maximum. Setting 8192 stores 0 and leaves HeightMin
                 // untouched.
-                return (uint)((num >> 13) & 8191);
+                return (uint)((*(int*)this._s >> 13) & 8191);
             }
             set {
-                Recast.rcSpan* ptr = this._s;
-                *(int*)ptr = *(int*)ptr ^ (unchecked((int)value) << 13 ^ *(int*)ptr) & 67100672;
+                int* word = (int*)this._s;
+                *word = *word ^ (unchecked((int)value) << 13 ^ *word) & 67100672;
             }
         }
         public unsafe Span Next {
             get {
                 // The link is read as a pointer at offset 8. The returned wrapper never owns it,
                 // and it is non-null even when the link is null.
-                IntPtr num = *(IntPtr*)((byte*)this._s + 8);
-                return new Span((Recast.rcSpan*)num, false);
+                return new Span(*(Recast.rcSpan**)((byte*)this._s + 8), false);
             }
             set {
                 *(IntPtr*)((byte*)this._s + 8) = value != null ? (IntPtr)value._s : IntPtr.Zero;
