@@ -84,7 +84,7 @@ namespace Lorreria.RecastManaged.Debug
         /// Draws the region ids.
         /// </summary>
         /// <param name="dd">The dd.</param>
-        /// <param name="chf">The< c>CompactHeightfield</c>.</param>
+        /// <param name="chf">The <c>CompactHeightfield</c>.</param>
         public static void DrawCompactHeightfieldRegions(DebugDraw dd, CompactHeightfield chf)
         {
             unsafe { Module1.duDebugDrawCompactHeightfieldRegions((duDebugDraw*)dd.GetPointer(), chf.GetPointer()); }
@@ -94,7 +94,7 @@ namespace Lorreria.RecastManaged.Debug
         /// Draws the distance field.
         /// </summary>
         /// <param name="dd">The dd.</param>
-        /// <param name="chf">The< c>CompactHeightfield</c>.</param>
+        /// <param name="chf">The <c>CompactHeightfield</c>.</param>
         public static void DrawCompactHeightfieldDistance(DebugDraw dd, CompactHeightfield chf)
         {
             unsafe { Module1.duDebugDrawCompactHeightfieldDistance((duDebugDraw*)dd.GetPointer(), chf.GetPointer()); }
@@ -104,7 +104,7 @@ namespace Lorreria.RecastManaged.Debug
         /// Draws the contour region connections.
         /// </summary>
         /// <param name="dd">The dd.</param>
-        /// <param name="cset">The< c>ContourSet</c>.</param>
+        /// <param name="cset">The <c>ContourSet</c>.</param>
         /// <param name="alpha">The alpha (0-1).</param>
         public static void DrawRegionConnections(DebugDraw dd, ContourSet cset, float alpha)
         {
@@ -115,7 +115,7 @@ namespace Lorreria.RecastManaged.Debug
         /// Draws the contour region connections.
         /// </summary>
         /// <param name="dd">The dd.</param>
-        /// <param name="cset">The< c>ContourSet</c>.</param>
+        /// <param name="cset">The <c>ContourSet</c>.</param>
         public static void DrawRegionConnections(DebugDraw dd, ContourSet cset)
         {
             // This overload draws fully opaque, the same as passing an alpha of 1.
@@ -126,7 +126,7 @@ namespace Lorreria.RecastManaged.Debug
         /// Draws the raw contours.
         /// </summary>
         /// <param name="dd">The dd.</param>
-        /// <param name="cset">The< c>ContourSet</c>.</param>
+        /// <param name="cset">The <c>ContourSet</c>.</param>
         /// <param name="alpha">The alpha (0-1).</param>
         public static void DrawRawContours(DebugDraw dd, ContourSet cset, float alpha)
         {
@@ -137,7 +137,7 @@ namespace Lorreria.RecastManaged.Debug
         /// Draws the raw contours.
         /// </summary>
         /// <param name="dd">The dd.</param>
-        /// <param name="cset">The< c>ContourSet</c>.</param>
+        /// <param name="cset">The <c>ContourSet</c>.</param>
         public static void DrawRawContours(DebugDraw dd, ContourSet cset)
         {
             // This overload draws fully opaque, the same as passing an alpha of 1.
@@ -148,7 +148,7 @@ namespace Lorreria.RecastManaged.Debug
         /// Draws the contours.
         /// </summary>
         /// <param name="dd">The dd.</param>
-        /// <param name="cset">The< c>ContourSet</c>.</param>
+        /// <param name="cset">The <c>ContourSet</c>.</param>
         /// <param name="alpha">The alpha (0-1).</param>
         public static void DrawContours(DebugDraw dd, ContourSet cset, float alpha)
         {
@@ -159,7 +159,7 @@ namespace Lorreria.RecastManaged.Debug
         /// Draws the contours.
         /// </summary>
         /// <param name="dd">The dd.</param>
-        /// <param name="cset">The< c>ContourSet</c>.</param>
+        /// <param name="cset">The <c>ContourSet</c>.</param>
         public static void DrawContours(DebugDraw dd, ContourSet cset)
         {
             // This overload draws fully opaque, the same as passing an alpha of 1.
@@ -170,7 +170,7 @@ namespace Lorreria.RecastManaged.Debug
         /// Draws the polygon mesh.
         /// </summary>
         /// <param name="dd">The dd.</param>
-        /// <param name="mesh">The< c>PolyMesh</c>.</param>
+        /// <param name="mesh">The <c>PolyMesh</c>.</param>
         public static void DrawPolyMesh(DebugDraw dd, PolyMesh mesh)
         {
             unsafe { Module1.duDebugDrawPolyMesh((duDebugDraw*)dd.GetPointer(), mesh.GetPointer()); }
@@ -180,7 +180,7 @@ namespace Lorreria.RecastManaged.Debug
         /// Draws the mesh detail.
         /// </summary>
         /// <param name="dd">The dd.</param>
-        /// <param name="dmesh">The< c>PolyMeshDetail</c>.</param>
+        /// <param name="dmesh">The <c>PolyMeshDetail</c>.</param>
         public static void DrawPolyMeshDetail(DebugDraw dd, PolyMeshDetail dmesh)
         {
             unsafe { Module1.duDebugDrawPolyMeshDetail((duDebugDraw*)dd.GetPointer(), dmesh.GetPointer()); }
