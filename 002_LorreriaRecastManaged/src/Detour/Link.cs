@@ -27,7 +27,7 @@ namespace Lorreria.RecastManaged.Detour
 		
 		public Link ()
 		{
-			// This native block belongs to this instance and is freed on disposal.
+			// This 12-byte native block belongs to this instance and is freed on disposal.
 			_l = (dtLink*)NativeMethods.MallocNative((uint)sizeof(dtLink));
 			_destructWithMe = true;
 			_disposed = false;

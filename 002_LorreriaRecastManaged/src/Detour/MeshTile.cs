@@ -127,7 +127,7 @@ namespace Lorreria.RecastManaged.Detour
             // The returned NavMeshData does not own the bytes, so disposing it leaves the tile's
             // data in place.
             get { NavMeshData data = new NavMeshData(*(Byte**)((IntPtr)_mt + 80), *(Int32*)((IntPtr)_mt + 88)); data.OwnsData = false; return data; }
-            // Hands the bytes to the tile. DT_TILE_FREE_DATA at offset 92 is set and the NavMeshData
+            // Hands the bytes to the tile. Flag bit 1 at offset 92 is set and the NavMeshData
             // gives up ownership, so the bytes must not be released from the managed side.
             set { *(Byte**)((IntPtr)_mt + 80) = value.NavData; *(Int32*)((IntPtr)_mt + 88) = value.NavDataSize; *(Int32*)((IntPtr)_mt + 92) |= (Int32)TileFlags.DT_TILE_FREE_DATA; value.OwnsData = false; }
         }

@@ -31,9 +31,9 @@ namespace Lorreria.RecastManaged.Detour
         }
 
         /// <summary>
-        /// Passes DT_TILE_FREE_DATA so the native mesh may take the buffer. Bit 30 of the status
-        /// means success, and only then does data give up ownership; on failure the NavMeshData
-        /// still owns the bytes.
+        /// Passes flag 1 so the native mesh may take the buffer. Bit 30 of the status means
+        /// success, and only then does data give up ownership; on failure the NavMeshData still
+        /// owns the bytes.
         /// </summary>
         public unsafe Status Init(NavMeshData data)
         {

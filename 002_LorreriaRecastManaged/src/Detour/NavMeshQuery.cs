@@ -69,8 +69,9 @@ namespace Lorreria.RecastManaged.Detour
             {
                 // A normal handle keeps the delegate from being collected. Native code receives
                 // only the handle as user data.
+                IntPtr handle = GCHandle.ToIntPtr(GCHandle.Alloc(_tileLoaderDel));
                 *(void**)((IntPtr)_query + 8) = NativeMethods.TileLoaderCallback;
-                *(void**)_query = GCHandle.ToIntPtr(GCHandle.Alloc(_tileLoaderDel)).ToPointer();
+                *(void**)_query = handle.ToPointer();
             }
         }
 
